@@ -2071,18 +2071,18 @@ namespace ZenroVia
         {
             Byte[] Buf = Response.AResponse(this.UniqueId);
 
-            if ((Device_Rec.Device_Version >= VERSION_990) && (((int)Device_Rec.System_Properties & 0x08) > 0))
-            {
-                User.User_Name = Global.ToString(Global.FromBytes(Buf, P, 21), true).Trim();
-                P = P + 21;
-            }
-
             Byte Access_Info = (Byte)Global.Veri_Sayisal(Buf, P, 1);
             P = P + 1;
             if (Device_Rec.Device_Version >= VERSION_900)
                 User.Access_Info.Decode(Access_Info);
             else
                 User.Access_Info.Forbidden = (Access_Info & 7) == 0;
+
+            if ((Device_Rec.Device_Version >= VERSION_990) && (((int)Device_Rec.System_Properties & 0x08) > 0))
+            {
+                User.User_Name = Global.ToString(Global.FromBytes(Buf, P, 21), true).TrimEnd(Convert.ToChar(0)).Trim();
+                P = P + 21;
+            }
 
             if (Device_Rec.Device_Version >= VERSION_900)
             {

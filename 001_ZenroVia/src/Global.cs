@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace ZenroVia
 {
-    class Global
+    public class Global
     {
         /// <summary>
         /// Converts one byte to a one-character string by code point, so bytes 128-255 become

@@ -3,10 +3,10 @@ using System.IO.Ports;
 using System.Windows.Forms;
 
 using ZenroVia;
-using ZenroVia.AccessLib;
-using ZenroVia.UserLib;
-using ZenroVia.LogLib;
-using ZenroVia.RelayLib;
+using static ZenroVia.AccessLib;
+using static ZenroVia.UserLib;
+using static ZenroVia.LogLib;
+using static ZenroVia.RelayLib;
 
 namespace Panel_Demo
 {
@@ -197,16 +197,16 @@ namespace Panel_Demo
                                 // in minutes.
                                 switch (DoorZone[j].Anti_Passback)
                                 {
-                                    case AntiPassbackUsage.No_Matter:
+                                    case AntiPassbackUsage.NotAntiPassbackUsage:
                                         S = S + Global.Sola_Yasla("Yok", 35, ' ');
                                         break;
-                                    case AntiPassbackUsage.Entry_Door_AntiPassback:
+                                    case AntiPassbackUsage.InDoor:
                                         S = S + Global.Sola_Yasla("Giriş Kapısı", 35, ' ');
                                         break;
-                                    case AntiPassbackUsage.Exit_Door_AntiPassback:
+                                    case AntiPassbackUsage.OutDoor:
                                         S = S + Global.Sola_Yasla("Çıkış Kapısı", 35, ' ');
                                         break;
-                                    case AntiPassbackUsage.Time_AntiPassback:
+                                    case AntiPassbackUsage.TimeLimited:
                                         S = S + Global.Sola_Yasla("Zaman Kısıtlaması(" + DoorZone[j].Time_Limitation.ToString() + " dakika)", 35, ' ');
                                         break;
                                 }
@@ -909,8 +909,8 @@ namespace Panel_Demo
             Readers.Reader2.WorkGroup.Group_Id = 456;
             Readers.Reader2.Card_Read_Rate = 2000;
             Readers.Reader2.Repeated_Card_Duration = 5000;
-            Readers.Reader2.GDM.Interlock = Reader.ReaderGDM.GDMInterlock.None;
-            Readers.Reader2.Password_Usage = Reader.ReaderPasswordUsageState.DoorMemoryUsed;
+            Readers.Reader2.GDM.Interlock = Reader.ReaderGDM.GDMInterlock.Interlock;
+            Readers.Reader2.Password_Usage = Reader.ReaderPasswordUsageState.rpsPasswordOnly;
             // Relays are numbered from 1 here as well. This turns on relays 2, 5 and 6 for reader
             // 2.
             Readers.Reader2.Relays[2] = true;
@@ -920,14 +920,14 @@ namespace Panel_Demo
             Readers.Reader3.Name = "Turnike-1";
             Readers.Reader3.Relay_Duration.Relay = 3000;
             Readers.Reader3.Relay_Duration.Led_Ok = 3000;
-            Readers.Reader3.Sensors.SensorE.TaskState = Reader.ReaderSensors.ReaderSensorTaskState.AntiPassback;
+            Readers.Reader3.Sensors.SensorE.TaskState = Reader.ReaderSensors.ReaderSensorTaskState.rssInCounter;
             Readers.Reader3.Access_Forbidden = false;
             Readers.Reader3.WorkGroup.Group_Id = 123;
 
             Readers.Reader8.Name = "Turnike-2";
             Readers.Reader8.Relay_Duration.Relay = 500;
             Readers.Reader8.Relay_Duration.Led_Ok = 1000;
-            Readers.Reader8.Sensors.SensorE.TaskState = Reader.ReaderSensors.ReaderSensorTaskState.DoorAlarmed;
+            Readers.Reader8.Sensors.SensorE.TaskState = Reader.ReaderSensors.ReaderSensorTaskState.rssDefault;
             Readers.Reader8.Access_Forbidden = false;
             Readers.Reader8.WorkGroup.Group_Id = 123;
 

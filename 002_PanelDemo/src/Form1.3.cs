@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using ZenroVia.Common;
-using ZenroVia.BroadcastManagement;
-using ZenroVia.Events;
-using ZenroVia.AccessLib;
-using ZenroVia.UserLib;
-using ZenroVia.MessageLib;
-using ZenroVia.FingerprintLib;
+using ZenroVia;
+using static ZenroVia.BroadcastManagement;
+using static ZenroVia.AccessLib;
+using static ZenroVia.UserLib;
 
 namespace Panel_Demo
 {
@@ -31,7 +28,7 @@ namespace Panel_Demo
                 // Without it, a second search would continue the old numbering.
                 Device_List.Items.Clear();
 
-                if (broadcast.Start(Source, Port, ZenroVia.BroadcastManagement.BroadcastOperationType.Find))
+                if (broadcast.Start(Source, Port, ZenroVia.BroadcastManagement.BroadcastOperationType.biBroadcast))
                 {
                     Label_Device_Count.Text = "Device Count: " + broadcast.Devices.Count().ToString();
                     for (int i = 0; i < broadcast.Devices.Count(); i++)
@@ -47,7 +44,7 @@ namespace Panel_Demo
                         // The name is read through the form's Source and Port using each device's
                         // Device_Num, not the address the device answered from. If the read fails,
                         // an empty cell keeps the columns aligned.
-                        if (Dvcs.Read_Device_Name(Source, Port, broadcast.Devices[i].Device_Num, out deviceName))
+                        if (Dvcs.Read_Device_Name(Source, Port, broadcast.Devices[i].Device_Num, ref deviceName))
                             item.SubItems.Add(deviceName);
                         else
                             item.SubItems.Add("");
@@ -96,7 +93,7 @@ namespace Panel_Demo
             ZenroVia.HIDFormat HIDFormat = new ZenroVia.HIDFormat();
             // The out values start at 0, so the text boxes show 0 if the library leaves them
             // unchanged.
-            HIDFormat.ConvertToHID26bit(Global.HexToDec32(textBox_MIFARE_Card_Num.Text.Trim()), out fac, out cardNum);
+            HIDFormat.ConvertToHID26bit(Global.HexToDec32(textBox_MIFARE_Card_Num.Text.Trim()), ref fac, ref cardNum);
 
             textBox_Fac.Text = fac.ToString();
             textBox_HID_Card_Num.Text = cardNum.ToString();
@@ -563,7 +560,7 @@ namespace Panel_Demo
 
             Clear_Message();
 
-            if (Dvcs.Read_Card_Mask_Value(Source, Port, 1, out cardMask))
+            if (Dvcs.Read_Card_Mask_Value(Source, Port, 1, ref cardMask))
                 Show_Message(Socket_Info() + " = Kart maskeleme değeri \"0x" + Global.Dec64ToHex(cardMask, 16) + "\"");
             else
                 Show_Message(Socket_Info() + " Hata: Kart maskeleme değeri okunamadı");
@@ -616,12 +613,12 @@ namespace Panel_Demo
 
             // The Alarm input is given the Tamper task and the Tamper input is given the Alarm
             // task. All six inputs are set active low.
-            sensors.EmergencyExitSensor_Task = ZenroVia.LocalSensorSettings.EmergencyExitSensorWorkingTask.Emergency;
-            sensors.FireSensor_Task = ZenroVia.LocalSensorSettings.FireSensorWorkingTask.Fire;
-            sensors.AlarmSensor_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.Tamper;
-            sensors.TamperSensor_Task = ZenroVia.LocalSensorSettings.TamperSensorWorkingTask.Alarm;
-            sensors.Sensor1_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.NotWorking;
-            sensors.Sensor2_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.NotWorking;
+            sensors.EmergencyExitSensor_Task = ZenroVia.LocalSensorSettings.EmergencyExitSensorWorkingTask.ContinuousTrigger;
+            sensors.FireSensor_Task = ZenroVia.LocalSensorSettings.FireSensorWorkingTask.ContinuousTrigger;
+            sensors.AlarmSensor_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.Enable;
+            sensors.TamperSensor_Task = ZenroVia.LocalSensorSettings.TamperSensorWorkingTask.TamperSwitch;
+            sensors.Sensor1_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.Disable;
+            sensors.Sensor2_Task = ZenroVia.LocalSensorSettings.LocalSensorWorkingTask.Disable;
             sensors.EmergencyExit_ActiveSignal = ZenroVia.Reader.ReaderSensors.ReaderSensorSignal.Low;
             sensors.FireSensor_ActiveSignal = ZenroVia.Reader.ReaderSensors.ReaderSensorSignal.Low;
             sensors.AlarmSensor_ActiveSignal = ZenroVia.Reader.ReaderSensors.ReaderSensorSignal.Low;
@@ -657,7 +654,7 @@ namespace Panel_Demo
             bool isDaylightSavingTime = false;
 
             Clear_Message();
-            if (Dvcs.Read_Daylight_Saving_Time(Source, Port, 1, out isDaylightSavingTime))
+            if (Dvcs.Read_Daylight_Saving_Time(Source, Port, 1, ref isDaylightSavingTime))
             {
                 Show_Message(Socket_Info() + " = " + (isDaylightSavingTime == true ? "Yaz saati uygulaması etkin" : "Yaz saati uygulaması devredışı"));
             }
@@ -685,7 +682,7 @@ namespace Panel_Demo
             bool isTimeSyncMode = false;
 
             Clear_Message();
-            if (Dvcs.Read_TimeSync_Mode(Source, Port, 1, out isTimeSyncMode))
+            if (Dvcs.Read_TimeSync_Mode(Source, Port, 1, ref isTimeSyncMode))
             {
                 Show_Message(Socket_Info() + " = " + (isTimeSyncMode == true ? "Saat eşitleme modu etkin" : "Saat eşitleme modu devredışı"));
             }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZenroVia;
-using LLib;
 
 namespace Panel_Demo
 {
@@ -95,13 +94,13 @@ namespace Panel_Demo
                 Msg_Info.Background_Color = 0xEF00;
                 // The icon and text positions are pixel coordinates on the device screen. The text
                 // sits below the icon, at Y = 150 against the icon's Y = 30.
-                Msg_Info.Icon.Icon = IconType.OkIconBig;
+                Msg_Info.Icon.Icon = IconType.Ok;
                 Msg_Info.Icon.X = 72;
                 Msg_Info.Icon.Y = 30;
                 Msg_Info.Text.Msg = "İşlem Başarılı Geçiş Yapabilirsiniz";
                 Msg_Info.Text.X = 0;
                 Msg_Info.Text.Y = 150;
-                Msg_Info.Text.Alignment = TFTTextAlignment.Center;
+                Msg_Info.Text.Alignment = TFTTextAlignment.LineCenter;
                 Msg_Info.Text.Font_Size = 28;
                 Msg_Info.Text.Font_Color = 0xFF0000;
                 // The text background is copied from the screen background, so the message box
@@ -121,7 +120,7 @@ namespace Panel_Demo
                 // fires together with the reader's own relay.
                 Msg_Info.Trigger_Info.Relays[4] = true;
                 Msg_Info.Trigger_Info.Reader_Num = (UInt16)Log.Reader; // Kartın okunduğu okuyucu
-                Msg_Info.Trigger_Info.Sound_Type = SoundType.ReaderAccept; // Cihazın ses tipini seç
+                Msg_Info.Trigger_Info.Sound_Type = SoundType.CardOk; // Cihazın ses tipini seç
                 // End: Set device trigger information
 
                 Monitor.Response(Log.Source, Log.Device_Num, Msg_Info); // Cihaz geçiş için ekranda bilgilendirilir.
@@ -198,7 +197,7 @@ namespace Panel_Demo
 
             Clear_Message();
             bool Access_Control = false;
-            if (Dvcs.Read_Access_Control_Status(Source, Port, Device_Num, ref Access_Control))
+            if (Dvcs.Read_Access_Control_Status(Source, Port, Device_Num, out Access_Control))
                 switch (Access_Control)
                 {
                     // Naming the bool cases as Active and Inactive constants lets the switch read
@@ -287,8 +286,8 @@ namespace Panel_Demo
             Network_Settings.File_Path = "WebAccess/WebAccess.php";
             // The TCP_MTU value 1365 is sent to the device as is.
             Network_Settings.TCP_MTU = 1365;
-            Network_Settings.Method = HTTPMethod.POST;
-            Network_Settings.Form_Data_Type = HTTPFormDataType.x_www_form_urlencoded;
+            Network_Settings.Method = HTTPMethod.Post;
+            Network_Settings.Form_Data_Type = HTTPFormDataType.UrlEncoded;
             Network_Settings.NTP.Server_Name = "tr.pool.ntp.org";
             Network_Settings.NTP.Server_IP = "0.0.0.0";
             Network_Settings.NTP.Server_Port = 123;
@@ -367,7 +366,7 @@ namespace Panel_Demo
             Byte Data_File_No = 0, Data_Sector_No = 0, Credit_File_No = 0, Credit_Sector_No = 0;
             DESFireRandomIdCardReadType DesfireRandomIdCardReadType = default(DESFireRandomIdCardReadType);
             bool CreditCard = false;
-            if (Dvcs.Read_Mifare_Card_Settings(Source, Port, Device_Num, ref Desfire_App_Id, ref Data_File_No, ref Data_Sector_No, ref Credit_File_No, ref Credit_Sector_No, ref DesfireRandomIdCardReadType, ref CreditCard))
+            if (Dvcs.Read_Mifare_Card_Settings(Source, Port, Device_Num, out Desfire_App_Id, out Data_File_No, out Data_Sector_No, out Credit_File_No, out Credit_Sector_No, out DesfireRandomIdCardReadType, out CreditCard))
             {
                 Show_Message("-> Mifare Kart Ayarları:");
                 // Format "X6" pads the app id to at least six hex digits, so 0x201F03 shows as
@@ -393,7 +392,7 @@ namespace Panel_Demo
             Byte Data_Sector_No = 3;
             Byte Credit_File_No = 1;
             Byte Credit_Sector_No = 0;
-            DESFireRandomIdCardReadType DesfireRandomIdCardReadType = DESFireRandomIdCardReadType.DESFire_RandomId_ReadData;
+            DESFireRandomIdCardReadType DesfireRandomIdCardReadType = DESFireRandomIdCardReadType.Auto;
             bool CreditCard = false;
             if (Dvcs.Write_Mifare_Card_Settings(Source, Port, Device_Num, Desfire_App_Id, Data_File_No, Data_Sector_No, Credit_File_No, Credit_Sector_No, DesfireRandomIdCardReadType, CreditCard))
             {
@@ -498,7 +497,7 @@ namespace Panel_Demo
         {
             // TR is only the starting value. On success, the ref argument holds the language the
             // device reports.
-            Devices.DeviceLanguage Language = Devices.DeviceLanguage.TR;
+            Devices.DeviceLanguage Language = Devices.DeviceLanguage.langTR;
 
             Clear_Message();
             if (Dvcs.Read_Language(Source, Port, Device_Num, ref Language))
@@ -509,7 +508,7 @@ namespace Panel_Demo
 
         private void Write_Language_Click(object sender, EventArgs e)
         {
-            Devices.DeviceLanguage Language = Devices.DeviceLanguage.TR; // Cihaz dilini değiştir
+            Devices.DeviceLanguage Language = Devices.DeviceLanguage.langTR; // Cihaz dilini değiştir
 
             Clear_Message();
             if (Dvcs.Write_Language(Source, Port, Device_Num, Language))

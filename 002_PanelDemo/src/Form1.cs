@@ -428,7 +428,7 @@ namespace Panel_Demo
         {            
             // This starting value only fills the ref parameter. The panel's answer replaces it on
             // success, and it is never shown on failure.
-            WorkMode Work_Mode = ZenroVia.WorkMode.Port_Access_Control;
+            WorkMode Work_Mode = ZenroVia.WorkMode.Offline;
             Clear_Message();
             if (Dvcs.Read_Work_Mode(Source, Port, Device_Num,ref Work_Mode))
             {
@@ -440,7 +440,7 @@ namespace Panel_Demo
         private void Write_Work_Mode_Click(object sender, EventArgs e)
         {
             // Each click writes this one fixed mode.
-            WorkMode Work_Mode = ZenroVia.WorkMode.Entrance_Exit_Reader_Access_Control;
+            WorkMode Work_Mode = ZenroVia.WorkMode.Online;
             Clear_Message();
             if (Dvcs.Write_Work_Mode(Source, Port, Device_Num,Work_Mode))
             {
