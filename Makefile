@@ -13,12 +13,12 @@ $(NATIVE): stubs/DrameTo_Lib/DrameTo_Lib.c
 test: $(NATIVE)
 	$(XVFB) dotnet test ZenroVia.slnx
 
-# The panel runs in the foreground to read swipes typed on the terminal; when it ends
-# (Ctrl-D), the Panel Demo is closed with it.
+# The panel runs in the foreground to read swipes typed on the terminal; Ctrl-C ends it and
+# closes the Panel Demo with it.
 demo: $(NATIVE)
 	dotnet build ZenroVia.slnx
-	$(XVFB) sh -c 'mono 002_PanelDemo/bin/Debug/net48/PanelDemo.exe & demo=$$!; \
+	$(XVFB) sh -c 'mono 002_PanelDemo/bin/Debug/net48/PanelDemo.exe & demo=$$!; trap "kill $$demo" EXIT INT TERM; \
 	mono stubs/PanelDevice/bin/Debug/net48/PanelDevice.exe --port $(PORT) --id 0xB8C745DE \
-	--monitor 127.0.0.1:$(MONITOR_PORT); kill $$demo'
+	--monitor 127.0.0.1:$(MONITOR_PORT)'
 
 .PHONY: test demo

@@ -1,6 +1,8 @@
 // Starts the stand-in for the access-control panel in-process, on a free loopback port.
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using PanelDevice;
 
 namespace ZenroVia.Tests
@@ -11,16 +13,37 @@ namespace ZenroVia.Tests
         public const int Device_Num = 1;
         public const uint Device_Id = 0xB8C745DE;
 
-        public readonly Panel Panel = new Panel(0, Device_Num, Device_Id, null) { Output = TextWriter.Null };
+        private readonly StringWriter Lines = new StringWriter();
+        public readonly Panel Panel;
 
-        public PanelFixture()
+        public PanelFixture() : this(Device_Num, null)
         {
+        }
+
+        public PanelFixture(int Number, IPEndPoint Monitor)
+        {
+            Panel = new Panel(0, Number, Device_Id, Monitor) { Output = TextWriter.Synchronized(Lines) };
             Panel.Start();
         }
 
         public int Port
         {
             get { return Panel.Port; }
+        }
+
+        /// <summary>What the panel has printed so far, one line per action.</summary>
+        public string Printed
+        {
+            get { lock (Panel.Output) return Lines.ToString(); }
+        }
+
+        public static int Free_Port()
+        {
+            TcpListener Probe = new TcpListener(IPAddress.Loopback, 0);
+            Probe.Start();
+            int Port = ((IPEndPoint)Probe.LocalEndpoint).Port;
+            Probe.Stop();
+            return Port;
         }
 
         public void Dispose()
