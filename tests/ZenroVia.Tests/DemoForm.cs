@@ -12,13 +12,12 @@ namespace ZenroVia.Tests
     /// <summary>
     /// The Panel Demo's Form1, shown on the test's display and driven through its own controls,
     /// found by name, as a user would: type into a box, press a button, read the message area.
-    /// A message box that opens is counted and closed, so a failing call cannot hang the test.
+    /// A message box that opens is closed, so a failing call cannot hang the test.
     /// With a null address the boxes keep what the form put in them.
     /// </summary>
     internal sealed class DemoForm : IDisposable
     {
         public readonly Form1 Form = new Form1();
-        public int Dialogs;
         private readonly System.Windows.Forms.Timer Closer = new System.Windows.Forms.Timer { Interval = 100 };
 
         public DemoForm(string Address = "127.0.0.1", int Port = 5000)
@@ -26,10 +25,7 @@ namespace ZenroVia.Tests
             Closer.Tick += delegate
             {
                 foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(F => F != Form).ToList())
-                {
-                    Dialogs++;
                     Dialog.Close();
-                }
             };
             Closer.Start();
             Form.Show();
