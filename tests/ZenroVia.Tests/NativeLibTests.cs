@@ -72,11 +72,7 @@ namespace ZenroVia.Tests
         [Fact]
         public void Read_Device_Id_fails_within_its_timeout_when_nothing_listens()
         {
-            TcpListener Probe = new TcpListener(IPAddress.Loopback, 0);
-            Probe.Start();
-            int Port = ((IPEndPoint)Probe.LocalEndpoint).Port;
-            Probe.Stop();
-
+            int Port = PanelFixture.Free_Port();
             Devices Device = new Devices();
             try
             {
