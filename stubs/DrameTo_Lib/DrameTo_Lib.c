@@ -449,8 +449,6 @@ int COM_Port_mu(const char *src)
 {
 	if (!src)
 		return 0;
-	if (!strncmp(src, "/dev/tty", 8))
-		return 1;
 	if (strncasecmp(src, "COM", 3) || !src[3])
 		return 0;
 	for (const char *p = src + 3; *p; p++)
@@ -721,7 +719,6 @@ int Broadcast(int id, const char *src, int port, uint8_t op)
 	s->bq.len = 0;
 	s->bq_n = 0;
 	uint32_t seq = ++s->seq;
-	uint64_t key = s->key;
 	pthread_mutex_unlock(&g_lock);
 
 	int fd = socket(AF_INET, SOCK_DGRAM | SOCK_CLOEXEC, 0);
@@ -734,8 +731,6 @@ int Broadcast(int id, const char *src, int port, uint8_t op)
 			ssize_t r = recv(fd, dgram, 65536, 0);
 			if (r <= 0 || frame_check(dgram, (size_t)r, &f) || f.n < 8)
 				continue;             /* not a reply (e.g. our own request looped back) */
-			if (f.flags & 1)
-				keystream(f.payload, f.n, key);
 			uint8_t len[4];
 			memcpy(len, &f.n, 4);
 			pthread_mutex_lock(&g_lock);
@@ -813,8 +808,6 @@ static void peer_frames(Session *s, Peer *p)
 			len = 1;                      /* bad frame: drop its start byte */
 		} else if (f.status == CMD_LOG_OKU && f.n && f.n % LOG_REC == 0) {
 			pthread_mutex_lock(&g_lock);
-			if (f.flags & 1)
-				keystream(f.payload, f.n, s->key);
 			for (uint32_t off = 0; off < f.n; off += LOG_REC) {
 				memcpy(f.payload + off, &p->ip, 4);   /* network order: first octet first */
 				buf_add(&s->logs, f.payload + off, LOG_REC);

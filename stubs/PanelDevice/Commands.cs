@@ -101,12 +101,14 @@ namespace PanelDevice
             new Table(Command.Cmd_Access_Gruplari_Sayisi, Command.Cmd_Access_Grubu_Ekle, Command.Cmd_Access_Grubu_Yukle, 21),
         };
 
-        // Identity, users and logs: kept over factory settings.
+        // Identity, users, logs and inputs: kept over factory settings.
         private int deviceNum;
         private uint deviceId;
         private readonly List<byte[]> users = new List<byte[]>();   // 682-byte records as written, in insertion order
         private readonly List<byte[]> logs = new List<byte[]>();
         private int readMark;                                        // first log not yet read by Cmd_Loglari_Oku_Client
+        private ulong sensorRegister;                                // physical inputs, as typed on the terminal
+        private readonly byte[] sensorEvents = new byte[ReaderCount * 3];
 
         // Settings: back to their defaults on factory settings.
         private ulong passwordHash;
@@ -119,8 +121,6 @@ namespace PanelDevice
         private byte[] groupZones;                                   // enable byte and 16 x 12 bytes
         private List<byte[]> network;                                // FIFO items as Write_Network_Settings sends them
         private readonly Dictionary<int, byte[]> bells = new Dictionary<int, byte[]>();
-        private ulong sensorRegister;                                // all inputs idle
-        private byte[] sensorEvents;
 
         private uint Options
         {
@@ -152,8 +152,6 @@ namespace PanelDevice
             groupZones = new byte[1 + GroupZoneCount * GroupZoneSize];
             network = DefaultNetwork();
             bells.Clear();
-            sensorRegister = 0;
-            sensorEvents = new byte[ReaderCount * 3];
             foreach (Table t in tables)
                 t.Rows.Clear();
         }
@@ -238,9 +236,6 @@ namespace PanelDevice
                     Print("alarm off");
                     return Ok();
                 case Command.Cmd_Role_Ac_Kapa:
-                case Command.Cmd_Relay_Trigger:
-                case Command.Cmd_Sound:
-                case Command.Cmd_Monitoring_Response:
                     return Act(cmd, p) ? Ok() : Fail();
                 case Command.Cmd_Sensorleri_Oku:
                     return Ok(Wire.Concat(Wire.Bytes(sensorRegister, 8), sensorEvents));
@@ -358,14 +353,15 @@ namespace PanelDevice
                     users.Clear();
                     return Ok();
                 // [header][records]: Write_Users repeats the same header on every packet, so its bit 0
-                // ("the panel was empty") cannot mean "replace all"; records are added or replaced by card.
+                // ("the panel was empty") cannot mean "replace all"; records are added or replaced by
+                // card, keeping the runtime fields that header bits 2-7 protect.
                 case Command.Cmd_Kullanici_Ekle:
                     if (p.Length < 1 || (p.Length - 1) % UserSize != 0)
                         return Fail();
                     for (int at = 1; at < p.Length; at += UserSize)
-                        if (!PutUser(Wire.Slice(p, at, UserSize)))
+                        if (!PutUser(Protected(Wire.Slice(p, at, UserSize), p[0])))
                             return Fail(Command.Cmd_Bellek_Hatasi);
-                    return Ok(Wire.Bytes((ulong)users.Count, 4));
+                    return Ok();
                 case Command.Cmd_Tek_Kullanici_Ekle:
                     if (p.Length != UserSize)
                         return Fail();
@@ -535,6 +531,37 @@ namespace PanelDevice
         private int FindUser(ulong card)
         {
             return users.FindIndex(r => Wire.Get(r, 0, 8) == card);
+        }
+
+        // [header bit, offset in a reader's block, length] of the per-reader runtime fields but the status bits.
+        private static readonly int[][] ProtectedReaderFields =
+        {
+            new[] { 16, 8, 1 }, new[] { 32, 19, 1 }, new[] { 32, 24, 1 }, new[] { 64, 11, 4 }, new[] { 128, 35, 2 }
+        };
+
+        /// <summary>
+        /// A record written with Update_Users' header, with the stored value put back for a card
+        /// already held wherever a bit protects it: 4 anti-passback status (status bits 2-3), 8 credit,
+        /// 16 daily access count, 32 the periods' access rights, 64 last access time, 128 lifetime
+        /// access count; all but credit in every reader's block.
+        /// </summary>
+        private byte[] Protected(byte[] record, byte header)
+        {
+            int u = FindUser(Wire.Get(record, 0, 8));
+            if (u < 0)
+                return record;
+            byte[] held = users[u];
+            if ((header & 8) != 0)
+                Buffer.BlockCopy(held, 38, record, 38, 2);
+            for (int r = UserSize - ReaderCount * UserReaderSize; r < UserSize; r += UserReaderSize)
+            {
+                if ((header & 4) != 0)
+                    record[r] = (byte)((record[r] & ~0x0C) | (held[r] & 0x0C));
+                foreach (int[] f in ProtectedReaderFields)
+                    if ((header & f[0]) != 0)
+                        Buffer.BlockCopy(held, r + f[1], record, r + f[1], f[2]);
+            }
+            return record;
         }
 
         private bool PutUser(byte[] record)

@@ -33,8 +33,6 @@ namespace PanelDevice
 
         public Panel(int port, int deviceNum, uint deviceId, IPEndPoint monitor)
         {
-            if (monitor != null && !IPAddress.IsLoopback(monitor.Address))
-                throw new ArgumentException("the monitor must be a loopback address", nameof(monitor));
             Port = port;
             this.deviceNum = deviceNum;
             this.deviceId = deviceId;
@@ -110,6 +108,41 @@ namespace PanelDevice
                 catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
                 {
                 }
+            }
+        }
+
+        private static readonly string[] DeviceInputs = { "emergency", "fire", "alarm", "tamper", "extra1", "extra2" };
+        private static readonly string[] ReaderInputs = { "sensor1", "sensor2", "exit" };
+
+        /// <summary>
+        /// A physical input goes on or off: one of DeviceInputs (register bits 63 down to 58) or
+        /// "R.sensor1", "R.sensor2", "R.exit" for reader R (1-based; 3 bits a reader from bit 57 down),
+        /// whose last-event byte takes lastEvent when one is given.
+        /// </summary>
+        public void Sensor(string input, bool on, byte? lastEvent)
+        {
+            int device = Array.IndexOf(DeviceInputs, input), bit, slot = -1;
+            if (device >= 0)
+            {
+                if (lastEvent != null)
+                    throw new FormatException("only a reader's input keeps an event");
+                bit = 63 - device;
+            }
+            else
+            {
+                string[] parts = input.Split('.');
+                int reader, kind = parts.Length == 2 ? Array.IndexOf(ReaderInputs, parts[1]) : -1;
+                if (kind < 0 || !int.TryParse(parts[0], out reader) || reader < 1 || reader > ReaderCount)
+                    throw new FormatException("unknown input " + input);
+                slot = (reader - 1) * 3 + kind;
+                bit = 57 - slot;
+            }
+            lock (gate)
+            {
+                sensorRegister = on ? sensorRegister | (1UL << bit) : sensorRegister & ~(1UL << bit);
+                if (lastEvent != null)
+                    sensorEvents[slot] = lastEvent.Value;
+                Print("sensor " + input + (on ? " on" : " off") + (lastEvent != null ? " event " + lastEvent : ""));
             }
         }
 
@@ -243,11 +276,8 @@ namespace PanelDevice
         {
             lock (gate)
             {
-                if (!ForMe(f.Device))
-                    return;
-                if (f.Encrypted)
-                    Wire.Crypt(f.Payload, 0, f.Payload.Length, passwordHash);
-                Act((Command)f.Code, StripPrefix(f.Payload));
+                if (ForMe(f.Device))
+                    Act((Command)f.Code, StripPrefix(f.Payload));
             }
         }
 

@@ -10,7 +10,9 @@ namespace PanelDevice
     {
         private const string Usage =
             "usage: mono PanelDevice.exe --port PORT [--num 1] [--id 1] [--monitor 127.0.0.1:PORT]\n" +
-            "stdin: swipe READER CARD [PASSWORD]   (READER 1..16; CARD and PASSWORD decimal or 0x-hex)";
+            "stdin: swipe READER CARD [PASSWORD]   (READER 1..16; CARD and PASSWORD decimal or 0x-hex)\n" +
+            "       sensor INPUT on|off [EVENT]    (INPUT emergency, fire, alarm, tamper, extra1, extra2,\n" +
+            "                                       or R.sensor1, R.sensor2, R.exit for reader R; EVENT 0..255)";
 
         public static int Main(string[] args)
         {
@@ -57,9 +59,12 @@ namespace PanelDevice
                     continue;
                 try
                 {
-                    if (w[0] != "swipe" || w.Length < 3 || w.Length > 4)
+                    if (w.Length < 3 || w.Length > 4 || (w[0] != "swipe" && (w[0] != "sensor" || (w[2] != "on" && w[2] != "off"))))
                         throw new FormatException("unknown line: " + line);
-                    panel.Swipe(int.Parse(w[1], CultureInfo.InvariantCulture), Number(w[2]), w.Length == 4 ? Number(w[3]) : 0);
+                    if (w[0] == "swipe")
+                        panel.Swipe(int.Parse(w[1], CultureInfo.InvariantCulture), Number(w[2]), w.Length == 4 ? Number(w[3]) : 0);
+                    else
+                        panel.Sensor(w[1], w[2] == "on", w.Length == 4 ? byte.Parse(w[3], CultureInfo.InvariantCulture) : (byte?)null);
                 }
                 catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException)
                 {
