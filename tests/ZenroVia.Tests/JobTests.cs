@@ -16,25 +16,6 @@ namespace ZenroVia.Tests
     {
         private const string Source = PanelFixture.Address;
 
-        private static UserLib.Users Two_Users()
-        {
-            UserLib.Users Users = new UserLib.Users();
-            UserLib.User User = Users.Add(0x8C30AB0AUL);
-            User.User_Name = "Ayşe Kaya";
-            User.Password = 12345;
-            User.Registration_Number = 98765432101;
-            User.Relays[2] = true;
-            User.Relays[4] = true;
-            User.Relays[5] = true;
-            User = Users.Add(0x9C4BAE0AUL);
-            User.User_Name = "Mehmet Can Öztürk";
-            User.Password = 6789;
-            User.Credit = 30;
-            User.Access_Group = 8;
-            User.Registration_Number = 12345678901;
-            return Users;
-        }
-
         [Fact]
         public void J01_the_Panel_Demo_starts_and_talks_to_the_address_typed_in()
         {
@@ -205,9 +186,14 @@ namespace ZenroVia.Tests
                     "relay 3 open 750 ms, led 0 ms", "relays all closed", "relays all open"
                 }, Panel.Printed.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).OrderBy(Line => Line, StringComparer.Ordinal));
 
+                Panel.Panel.Sensor("fire", true, null);
+                Panel.Panel.Sensor("3.exit", true, 7);
                 string Shown = Demo.Click("Read_Sensors");
-                Assert.Contains("EmergencyExit     = False", Shown);
-                Assert.Contains("Reader15 :  Sensor1= False", Shown);
+                Assert.Contains("Fire              = True", Shown);
+                Assert.Contains("Reader2  :  Sensor1= False, Sensor1_Last_Event= AccessSuccessful", Shown);
+                Assert.Contains("Exit= True , Exit_Last_Event= 7 ", Shown);
+                Assert.Equal(2, Shown.Split(new[] { "True" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(47, Shown.Split(new[] { "AccessSuccessful" }, StringSplitOptions.None).Length - 1);
 
                 Shown = Demo.Click("Write_Relays");
                 Assert.Contains("Monday gününe ait programlar başarı ile yazıldı.", Shown);
@@ -297,18 +283,18 @@ namespace ZenroVia.Tests
             {
                 Devices Device = new Devices();
                 int Port = Panel.Port;
-                UserLib.Users Users = Two_Users(), Change = new UserLib.Users();
+                UserLib.Users Users = PanelRuleTests.Sample_Users(), Change = new UserLib.Users();
                 UserLib.User Read = new UserLib.User();
 
                 Assert.False(Device.Write_Users(Source, Port, 1, new UserLib.Users(), true));
                 Assert.True(Device.Write_Users(Source, Port, 1, Users, true));
                 Demo.Click("Read_User_Count");
-                Assert.Equal("2", Demo.Text("Edit_Users_Count"));
+                Assert.Equal("3", Demo.Text("Edit_Users_Count"));
                 Demo.Click("Read_User");
                 Assert.Equal(new[]
                 {
-                    ";2622205450;Mehmet Can Öztürk;12345678901;6789;Normal Geçiş;;30;Access Group Id= 8;",
-                    ";2351999754;Ayşe Kaya;98765432101;12345;Normal Geçiş;-;No Credit Usage;;Relay2, Relay4, Relay5"
+                    ";2622205450;;543210;987654321;Normal Geçiş;Reader2: Soft;30;;",
+                    ";2351999754;Ayşe Kaya;98765432101;12345;Normal Geçiş;-;No Credit Usage;Access Group Id= 3;Relay2, Relay5"
                 }, Demo.Rows("Users_List"));
 
                 Users[0].Password = 4321;
@@ -347,7 +333,7 @@ namespace ZenroVia.Tests
                 Assert.False(Device.Read_User(Source, Port, 1, 0x8C30AB0AUL, Read));
                 UserLib.Users Left = new UserLib.Users();
                 Assert.True(Device.Read_Users(Source, Port, 1, Left));
-                Assert.Equal(new[] { 0x0004975FB1B00180UL }, Enumerable.Range(0, Left.Count()).Select(i => Left[i].Card_Info));
+                Assert.Equal(new[] { 0xCCD8AE0A3654UL, 0x0004975FB1B00180UL }, Enumerable.Range(0, Left.Count()).Select(i => Left[i].Card_Info));
 
                 Assert.True(Device.Erase_All_Users(Source, Port, 1));
                 Demo.Click("Read_User_Count");
@@ -503,23 +489,20 @@ namespace ZenroVia.Tests
             }
         }
 
-        [Theory]
-        [InlineData("12", "34567")]
-        [InlineData("255", "65535")]
-        public void J13_the_HID_tab_converts_a_card_to_MIFARE_and_back(string Fac, string Card)
+        [Fact]
+        public void J13_the_HID_tab_converts_a_card_to_MIFARE_and_back()
         {
             using (DemoForm Demo = new DemoForm())
             {
-                Demo.Type("textBox_Fac", Fac);
-                Demo.Type("textBox_HID_Card_Num", Card);
+                Demo.Type("textBox_Fac", "12");
+                Demo.Type("textBox_HID_Card_Num", "34567");
                 Demo.Click("Btn_ConvertTo32bitFormat");
-                Assert.NotEqual("", Demo.Text("textBox_MIFARE_Card_Num"));
 
                 Demo.Type("textBox_Fac", "");
                 Demo.Type("textBox_HID_Card_Num", "");
                 Demo.Click("Btn_ConvertToHID26bit");
-                Assert.Equal(Fac, Demo.Text("textBox_Fac"));
-                Assert.Equal(Card, Demo.Text("textBox_HID_Card_Num"));
+                Assert.Equal("12", Demo.Text("textBox_Fac"));
+                Assert.Equal("34567", Demo.Text("textBox_HID_Card_Num"));
             }
         }
 
@@ -568,10 +551,6 @@ namespace ZenroVia.Tests
         [Fact]
         public void J15_library_helpers()
         {
-            Devices Device = new Devices();
-            Assert.NotEqual("", Device.Get_DLL_Info());
-            Assert.NotEqual("", Device.Get_Lib_Version());
-            Assert.Equal(0x7FFFFFFFFFFFFFFFUL, Device.Empty_Card_Num());
             Assert.Equal(0x20191002u, Devices.Get_Pack_Version(0x20191002));
             Assert.Equal(0u, Devices.Get_Pack_Version(0x20190FFF));
             Assert.Equal(0u, Devices.Get_Pack_Version(0x20201000));

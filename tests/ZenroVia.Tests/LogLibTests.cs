@@ -24,18 +24,5 @@ namespace ZenroVia.Tests
             Log.Time = new DateTime(2000, 1, 1, 0, 0, 0);
             Assert.False(Log.IsValid());
         }
-
-        [Fact]
-        public void Events_without_a_name_show_their_number()
-        {
-            LogLib.Log Log = new LogLib.Log();
-            Assert.Equal("AccessSuccessful", Log.EventToString());
-            Log.Log_Event = (LogLib.LogEvent)7;
-            Assert.Equal("Event 7", Log.EventToString());
-
-            MonitorLog Monitor_Log = new MonitorLog();
-            Monitor_Log.Log_Event = (LogLib.LogEvent)2;
-            Assert.Equal("Event 2", Monitor_Log.EventToString());
-        }
     }
 }

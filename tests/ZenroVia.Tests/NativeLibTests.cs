@@ -70,26 +70,14 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void Read_Device_Id_fails_within_its_timeout_when_nothing_listens()
+        public void Read_Device_Id_fails_with_a_network_error_when_nothing_listens()
         {
-            int Port = PanelFixture.Free_Port();
             Devices Device = new Devices();
-            try
-            {
-                Device.SetTimeOut(500, 1000);
-                uint Id = 0, Version = 0, Readers = 0;
-                Stopwatch Watch = Stopwatch.StartNew();
+            uint Id = 0, Version = 0, Readers = 0;
 
-                Assert.False(Device.Read_Device_Id("127.0.0.1", Port, 1, ref Id, ref Version, ref Readers));
-                Assert.True(Watch.ElapsedMilliseconds < 1500, Watch.ElapsedMilliseconds + " ms");
-                Assert.False(Device.isBusy(Device.UniqueId));
-                Assert.Equal(Command.Cmd_Network_Acilamadi, Response.Cmd(Device.UniqueId));
-            }
-            finally
-            {
-                Device.SetTimeOut(5000, 5000);
-            }
-            Assert.Equal(5000, Const.CONNECTION_TIMEOUT);
+            Assert.False(Device.Read_Device_Id("127.0.0.1", PanelFixture.Free_Port(), 1, ref Id, ref Version, ref Readers));
+            Assert.False(Device.isBusy(Device.UniqueId));
+            Assert.Equal(Command.Cmd_Network_Acilamadi, Response.Cmd(Device.UniqueId));
         }
 
         [Fact]

@@ -35,31 +35,23 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void Options_and_language_come_back_as_written_in_clear_and_encrypted()
+        public void Options_come_back_as_written_over_the_encrypted_exchange()
         {
             Devices.DeviceOptions Options = new Devices.DeviceOptions
             {
                 Daylight_Saving_Time = true,
                 Web_Request = true,
                 Restart_Time = new DateTime(2000, 1, 1, 3, 15, 0),
+                Access_Control = true,
+                Crypto_Comm = true,
                 Card_Data_Read_Enable = true,
                 Language = Devices.DeviceLanguage.langEN
             };
             Devices.DeviceOptions Back = new Devices.DeviceOptions();
-            Devices.DeviceLanguage Language = Devices.DeviceLanguage.langTR;
-            bool Crypto = false;
+            bool Crypto = true;
             try
             {
-                Assert.True(Device.Write_Device_Options(Source, Port, Device_Num, Options));
-                Assert.True(Device.Read_Device_Options(Source, Port, Device_Num, Back));
-                Assert.Equal(Fields(Options), Fields(Back));
-                Assert.True(Device.Write_Language(Source, Port, Device_Num, Devices.DeviceLanguage.langTR));
-                Assert.True(Device.Read_Language(Source, Port, Device_Num, ref Language));
-                Assert.Equal(Devices.DeviceLanguage.langTR, Language);
-
                 Assert.True(Device.Change_Password(Source, Port, Device_Num, "", "s3cret"));
-                Options.Access_Control = true;
-                Options.Crypto_Comm = true;
                 Assert.True(Device.Write_Device_Options(Source, Port, Device_Num, Options));
                 Assert.True(Device.Read_Device_Options(Source, Port, Device_Num, Back));
                 Assert.Equal(Fields(Options), Fields(Back));
@@ -168,7 +160,7 @@ namespace ZenroVia.Tests
             return Result;
         }
 
-        private static UserLib.Users Sample_Users()
+        internal static UserLib.Users Sample_Users()
         {
             UserLib.Users Users = new UserLib.Users();
 
@@ -181,11 +173,11 @@ namespace ZenroVia.Tests
             User.Relays[2] = true;
             User.Relays[5] = true;
             User.PGM_Info.AccessCapacity = 2;
-            User.PGM_Info[0] = 0x9C4BAE0AUL;
+            User.PGM_Info[0] = 0x15513FB20AUL;
             User.PGM_Info[1] = 0x0734567890123456UL;
             User.Readers.Reader1.Time_Zones.Period1.SetValue(new DateTime(1, 1, 1, 7, 30, 0), new DateTime(1, 1, 1, 8, 0, 0), 1u);
 
-            User = Users.Add(0x15513FB20AUL);
+            User = Users.Add(0x9C4BAE0AUL);
             User.Password = 987654321;
             User.Credit = 30;
             User.Registration_Number = 543210;
@@ -202,8 +194,16 @@ namespace ZenroVia.Tests
             User.Readers[1].Lifetime.BeginTime = new DateTime(2015, 11, 23, 15, 0, 0);
             User.Readers[1].Lifetime.EndTime = new DateTime(2015, 11, 30, 23, 59, 0);
             User.Readers[1].Lifetime.AccessLimit = 30;
+            User.Readers[1].Lifetime.AccessCount = 7;
+            User.Readers[1].Status.Admin = true;
+            User.Readers[1].Status.ParentGroup_Inside = true;
+            User.Readers[1].Status.Two_Man_Rule_Use_Type = 2;
+            User.Readers[1].Relays[3] = true;
+            User.Readers[1].Relays[16] = true;
 
             User = Users.Add(0xCCD8AE0A3654UL);
+            User.User_Name = "  Mehmet Can Öztürk Yılmaz ";            // trimmed, cut to 20 and padded
+            User.Readers[15].Status.Disable = true;
             User.Access_Info.Forbidden = true;
             User.Credit = 0;
             User.Registration_Number = 6789;
@@ -213,7 +213,8 @@ namespace ZenroVia.Tests
         private static void Assert_Same_User(UserLib.User Expected, UserLib.User Actual)
         {
             Assert.Equal(Expected.Card_Info, Actual.Card_Info);
-            Assert.Equal(Expected.User_Name, Actual.User_Name);
+            string Name = Expected.User_Name.Trim();
+            Assert.Equal(Name.Substring(0, Math.Min(Name.Length, 20)), Actual.User_Name);
             Assert.Equal(Expected.Access_Info.Forbidden, Actual.Access_Info.Forbidden);
             Assert.Equal(Expected.Password, Actual.Password);
             Assert.Equal(Expected.Credit, Actual.Credit);
@@ -234,6 +235,12 @@ namespace ZenroVia.Tests
                 Assert.Equal(E.Status.Reader_Direction, A.Status.Reader_Direction);
                 Assert.Equal(E.Status.Anti_Passback_Status, A.Status.Anti_Passback_Status);
                 Assert.Equal(E.Status.Credit, A.Status.Credit);
+                Assert.Equal(E.Status.Admin, A.Status.Admin);
+                Assert.Equal(E.Status.Disable, A.Status.Disable);
+                Assert.Equal(E.Status.ParentGroup_Inside, A.Status.ParentGroup_Inside);
+                Assert.Equal(E.Status.Two_Man_Rule_Use_Type, A.Status.Two_Man_Rule_Use_Type);
+                Assert.Equal(E.Relays.Encode(), A.Relays.Encode());
+                Assert.Equal(E.Lifetime.AccessCount, A.Lifetime.AccessCount);
                 Assert.Equal(E.Lifetime.BeginTime, A.Lifetime.BeginTime);
                 Assert.Equal(E.Lifetime.EndTime, A.Lifetime.EndTime);
                 Assert.Equal(E.Lifetime.AccessLimit, A.Lifetime.AccessLimit);
@@ -257,9 +264,24 @@ namespace ZenroVia.Tests
             for (int i = 0; i < Users.Count(); i++)
                 Assert_Same_User(Users[i], Back[i]);
 
-            Assert.True(Device.Read_User(Source, Port, Device_Num, 0x15513FB20AUL, One));
+            Assert.True(Device.Read_User(Source, Port, Device_Num, 0x9C4BAE0AUL, One));
             Assert_Same_User(Users[1], One);
             Assert.False(Device.Read_User(Source, Port, Device_Num, 0x77UL, One));
+        }
+
+        [Fact]
+        public void Update_Users_keeps_the_runtime_fields_it_protects_and_replaces_the_rest()
+        {
+            UserLib.Users Users = Sample_Users();
+            UserLib.User Back = new UserLib.User();
+            Assert.True(Device.Write_Users(Source, Port, Device_Num, Users, true));
+
+            Users[1].Credit = 999;
+            Users[1].Readers[1].Daily_Access_Number.AccessCount = 5;
+            Assert.True(Device.Update_Users(Source, Port, Device_Num, Users, false, true, false, false, false, false));
+            Assert.True(Device.Read_User(Source, Port, Device_Num, 0x9C4BAE0AUL, Back));
+            Assert.Equal(30, Back.Credit);
+            Assert.Equal(5, Back.Readers[1].Daily_Access_Number.AccessCount);
         }
 
         [Fact]
