@@ -359,7 +359,7 @@ namespace PanelDevice
                     if (p.Length < 1 || (p.Length - 1) % UserSize != 0)
                         return Fail();
                     for (int at = 1; at < p.Length; at += UserSize)
-                        if (!PutUser(Protected(Wire.Slice(p, at, UserSize), p[0])))
+                        if (!PutUser(Wire.Slice(p, at, UserSize), p[0]))
                             return Fail(Command.Cmd_Bellek_Hatasi);
                     return Ok();
                 case Command.Cmd_Tek_Kullanici_Ekle:
@@ -540,17 +540,13 @@ namespace PanelDevice
         };
 
         /// <summary>
-        /// A record written with Update_Users' header, with the stored value put back for a card
-        /// already held wherever a bit protects it: 4 anti-passback status (status bits 2-3), 8 credit,
+        /// A record written with Update_Users' header over the one held for its card, with the held
+        /// value put back wherever a bit protects it: 4 anti-passback status (status bits 2-3), 8 credit,
         /// 16 daily access count, 32 the periods' access rights, 64 last access time, 128 lifetime
         /// access count; all but credit in every reader's block.
         /// </summary>
-        private byte[] Protected(byte[] record, byte header)
+        private static byte[] Protected(byte[] record, byte[] held, byte header)
         {
-            int u = FindUser(Wire.Get(record, 0, 8));
-            if (u < 0)
-                return record;
-            byte[] held = users[u];
             if ((header & 8) != 0)
                 Buffer.BlockCopy(held, 38, record, 38, 2);
             for (int r = UserSize - ReaderCount * UserReaderSize; r < UserSize; r += UserReaderSize)
@@ -564,11 +560,12 @@ namespace PanelDevice
             return record;
         }
 
-        private bool PutUser(byte[] record)
+        /// <summary>Adds a record, or replaces the one held for its card keeping what header bits 2-7 protect.</summary>
+        private bool PutUser(byte[] record, byte header = 0)
         {
             int u = FindUser(Wire.Get(record, 0, 8));
             if (u >= 0)
-                users[u] = record;
+                users[u] = Protected(record, users[u], header);
             else if (users.Count < UserCapacity)
                 users.Add(record);
             else

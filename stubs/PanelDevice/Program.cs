@@ -59,12 +59,13 @@ namespace PanelDevice
                     continue;
                 try
                 {
-                    if (w.Length < 3 || w.Length > 4 || (w[0] != "swipe" && (w[0] != "sensor" || (w[2] != "on" && w[2] != "off"))))
-                        throw new FormatException("unknown line: " + line);
-                    if (w[0] == "swipe")
+                    bool fits = w.Length == 3 || w.Length == 4;
+                    if (fits && w[0] == "swipe")
                         panel.Swipe(int.Parse(w[1], CultureInfo.InvariantCulture), Number(w[2]), w.Length == 4 ? Number(w[3]) : 0);
-                    else
+                    else if (fits && w[0] == "sensor" && (w[2] == "on" || w[2] == "off"))
                         panel.Sensor(w[1], w[2] == "on", w.Length == 4 ? byte.Parse(w[3], CultureInfo.InvariantCulture) : (byte?)null);
+                    else
+                        throw new FormatException("unknown line: " + line);
                 }
                 catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException)
                 {

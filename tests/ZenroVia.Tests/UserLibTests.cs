@@ -4,14 +4,6 @@ namespace ZenroVia.Tests
 {
     public class UserLibTests
     {
-        private static Devices.ReadDeviceIdRec Device(uint UserReader_Size, uint Reader_Count)
-        {
-            Devices.ReadDeviceIdRec Rec = new Devices.ReadDeviceIdRec();
-            Rec.UserReader_Size = UserReader_Size;
-            Rec.Reader_Count = Reader_Count;
-            return Rec;
-        }
-
         [Fact]
         public void Per_reader_blocks_take_the_size_and_count_the_device_gives()
         {
@@ -20,7 +12,7 @@ namespace ZenroVia.Tests
             User.Readers.Reader1.Lifetime.AccessLimit = 30;
 
             // Wider blocks than the 37 bytes written get zero padding, and only the device's readers go.
-            Devices.ReadDeviceIdRec Wide = Device(40, 4);
+            Devices.ReadDeviceIdRec Wide = new Devices.ReadDeviceIdRec { UserReader_Size = 40, Reader_Count = 4 };
             byte[] Buf = User.Readers.Encode(Wide);
             Assert.Equal(40 * 4, Buf.Length);
             Assert.Equal(0, Buf[39]);
