@@ -2041,7 +2041,7 @@ namespace ZenroVia
             if (Device_Rec.Device_Version < VERSION_900)
             {
                 Anti_Passback_Bits = 0;
-                for (int i = 0; i < 16; i++)
+                for (int i = 15; i >= 0; i--)
                     Anti_Passback_Bits = (Anti_Passback_Bits << 2) | Convert.ToByte(User.Readers[i].Status.Anti_Passback_Status);
                 Global.AddBytes(ref Tampon, Global.Sayisal_Veri(Anti_Passback_Bits, 2));
             }

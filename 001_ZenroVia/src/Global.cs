@@ -304,11 +304,9 @@ namespace ZenroVia
             return (char)13;
         }
 
-        static public char Get_CRLF()
+        static public string Get_CRLF()
         {
-            // Returns a single char whose code is 3338, which is 0x0D0A packed into one char
-            // rather than two characters.
-            return (char)3338;
+            return "\r\n";
         }
 
         /// <summary>
@@ -478,7 +476,7 @@ namespace ZenroVia
             Byte[] Result = new Byte[SplitChar.Length];
 
             for (int i = 0; i < SplitChar.Length; i++)
-                Result[i] += (Byte)(Türkçe_Karekter_Ayarla ? TürkByte(Str[i]) : Convert.ToByte(SplitChar[i]));
+                Result[i] += (Byte)(Türkçe_Karekter_Ayarla ? TürkByte(SplitChar[i][0]) : Convert.ToByte(SplitChar[i]));
 
             return Result;
         }
@@ -565,7 +563,7 @@ namespace ZenroVia
             if (Miktar < 1) return new Byte[0];
 
             if ((Poz + Miktar) > Source.Length)
-                Miktar = Source.Length - Poz;
+                Miktar = Math.Max(Source.Length - Poz, 0);
 
             Byte[] Result = new Byte[Miktar];
 

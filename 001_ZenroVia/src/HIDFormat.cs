@@ -35,7 +35,7 @@ namespace ZenroVia
             byte[] bytes = new byte[4];
 
             Number = ((uint)Fac << 16) + Card_Num;
-            ilkByte = HID26bit_Parity_Calculate(Number, 12, 13);
+            ilkByte = HID26bit_Parity_Calculate(Number, 12, 23);
             sonByte = HID26bit_Parity_Calculate(Number, 0, 11);
             // The low bit is odd parity: it is set when bits 0-11 hold an even count of ones.
             if (sonByte == 0)

@@ -28,10 +28,13 @@ namespace ZenroVia
             Thread t = new Thread(new ThreadStart(Thread_Method));
             FOnReadCard = EventReadCardMethod;
             FMonitoring_Callback = Callback_Method;
+            // A new start polls again after a Stop; only the newest polling thread keeps running.
+            FThread = t;
+            FStop = false;
             try
             {
                 // The polling thread starts before MonitoringStart; if the start fails, that
-                // thread keeps running until Stop is called.
+                // thread is stopped again.
                 t.Start();
                 boReturn = Device_Lib.MonitoringStart(FDevice.UniqueId, Listen_Port, Max_Connections);
             }
@@ -39,6 +42,8 @@ namespace ZenroVia
             {
                 boReturn = false;
             }
+            if (!boReturn)
+                FStop = true;
 
             return boReturn;
         }
@@ -50,6 +55,7 @@ namespace ZenroVia
         }
 
         private Boolean FStop;
+        private Thread FThread;
 
         public Boolean OpenRelay(string Source, int Device_Num, UInt16 Seconds, int Relay_Num)
         {
@@ -193,9 +199,9 @@ namespace ZenroVia
 
         private void Thread_Method()
         {
-            // Polls every 10 ms until Stop sets FStop; the loop runs on its own thread started by
-            // Start.
-            while (!FStop)
+            // Polls every 10 ms until Stop sets FStop or a later Start replaces this thread; the
+            // loop runs on its own thread started by Start.
+            while (!FStop && FThread == Thread.CurrentThread)
             {
                 Thread.Sleep(10);
 

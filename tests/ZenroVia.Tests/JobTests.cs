@@ -448,13 +448,20 @@ namespace ZenroVia.Tests
                 }, Printed);
                 Demo.Click("Stop");
 
-                // The calls the demo does not make, on a monitor of its own.
+                // The calls the demo does not make, on a monitor of its own, started again after a stop.
                 Monitoring Monitor = new Monitoring();
                 Assert.True(Monitor.Start(Monitor_Port, 0, null, IntPtr.Zero));
+                Monitor.Stop();
+                MonitorLog Heard = null;
+                Assert.True(Monitor.Start(Monitor_Port, 0, Log => Heard = Log, IntPtr.Zero));
                 try
                 {
                     for (int i = 0; i < 50 && !Monitor.Connected(Source); i++)
                         Thread.Sleep(100);
+                    Panel.Panel.Swipe(3, 7, 0);
+                    for (int i = 0; i < 50 && Heard == null; i++)
+                        Thread.Sleep(100);
+                    Assert.Equal(3, Heard.Reader);
                     Assert.True(Monitor.CloseRelay(Source, 1, 2));
                     Assert.True(Monitor.Sound(Source, 1, 3, SoundType.CardError));
                     Assert.False(Monitor.Sound("127.0.0.2", 1, 3, SoundType.CardError));
@@ -501,6 +508,7 @@ namespace ZenroVia.Tests
                 Demo.Type("textBox_Fac", "");
                 Demo.Type("textBox_HID_Card_Num", "");
                 Demo.Click("Btn_ConvertToHID26bit");
+                Assert.Equal("0F0E1902", Demo.Text("textBox_MIFARE_Card_Num"));
                 Assert.Equal("12", Demo.Text("textBox_Fac"));
                 Assert.Equal("34567", Demo.Text("textBox_HID_Card_Num"));
             }
@@ -554,6 +562,8 @@ namespace ZenroVia.Tests
             Assert.Equal(0x20191002u, Devices.Get_Pack_Version(0x20191002));
             Assert.Equal(0u, Devices.Get_Pack_Version(0x20190FFF));
             Assert.Equal(0u, Devices.Get_Pack_Version(0x20201000));
+            Assert.Equal(new byte[] { 0xFD, 0x41 }, Global.ToBytes("ı;A", ';', true));
+            Assert.Equal("\r\n", Global.Get_CRLF());
         }
     }
 }
