@@ -283,8 +283,8 @@ namespace Panel_Demo
                             Global.Sola_Yasla("Time Code: " + Check_Time_Code_Id(TimeZone.Saturday_TimeCode) + ", Door Zone: " + Check_Door_Zone_Id(TimeZone.Saturday_DoorZone), 34, ' ') + " | " +
                             Global.Sola_Yasla("Time Code: " + Check_Time_Code_Id(TimeZone.Sunday_TimeCode) + ", Door Zone: " + Check_Door_Zone_Id(TimeZone.Sunday_DoorZone), 34, ' ') + " | " +
                             Global.Sola_Yasla("Holidays : " + Check_Time_Code_Id(TimeZone.Holiday_TimeCode) + ", Door Zone: " + Check_Door_Zone_Id(TimeZone.Holiday_DoorZone), 34, ' ') + " |";
+                        Show_Message(Time_Zone_Info);
                     }
-                    Show_Message(Time_Zone_Info);
                 }
             }
             Show_Message("-----------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
@@ -868,13 +868,13 @@ namespace Panel_Demo
                 if (++Relay > 9)
                     Relay = 1;
 
-                // Start and end share the same hour, and the end minute is one later than the
-                // start.
+                // The end is one minute later than the start; a start at minute 59 ends at minute 0
+                // of the next hour.
                 Relay_Control = Relays.Add();
                 Relay_Control.Hour1 = Hour;
                 Relay_Control.Min1 = Min;
-                Relay_Control.Hour2 = Hour;
-                Relay_Control.Min2 = Min + 1;
+                Relay_Control.Hour2 = (Min < 59) ? Hour : (Hour + 1) % 24;
+                Relay_Control.Min2 = (Min + 1) % 60;
                 Relay_Control.Relay = Relay_Count;
 
             }

@@ -288,11 +288,11 @@ namespace Panel_Demo
         private void Log_Rollback_Click(object sender, EventArgs e)
         {
             // The text is not trimmed here, unlike the converter inputs. Empty, negative or
-            // non-numeric text makes Convert.ToUInt32 throw before any panel call.
-            uint count = Convert.ToUInt32(Edit_Rollback_Count.Text);
+            // non-numeric text sends nothing and shows the error below.
+            uint count;
 
             Clear_Message();
-            if (Dvcs.Log_Rollback(Source, Port, 1, count))
+            if (uint.TryParse(Edit_Rollback_Count.Text, out count) && Dvcs.Log_Rollback(Source, Port, 1, count))
                 MessageBox.Show(Socket_Info() + " = Log tablosu " + count.ToString() + " kayıt geri alındı");
             else
                 Show_Message(Socket_Info() + " Hata: Log tablosu geri alınamadı!");

@@ -78,6 +78,12 @@ namespace Panel_Demo
 
         private void OnReadCard(MonitorLog Log)
         {
+            // The monitor calls this on its own thread; the work is done on the form's thread.
+            if (InvokeRequired)
+            {
+                Invoke(new Monitoring.EventHandlerReadCard(OnReadCard), Log);
+                return;
+            }
             Log_To_List(Log); // Monitör 
 
             // Only events whose Log_Event is 0 are answered with a screen message and relay
@@ -129,10 +135,8 @@ namespace Panel_Demo
 
         private void Online_Click(object sender, EventArgs e)
         {
-            // Turning off the cross-thread check lets OnReadCard, which is called by the monitor
-            // and not from the UI thread, add items to Log_List directly. Without this line,
-            // Windows Forms raises an exception in debug runs when another thread touches the
-            // control.
+            // OnReadCard is called by the monitor and not from the UI thread; it hands its work to
+            // the UI thread with Invoke. The cross-thread check is turned off as before.
             Control.CheckForIllegalCrossThreadCalls = false;
             Log_List.Items.Clear();
             // A new Monitoring object is created on each Online click. The earlier one is not
@@ -482,12 +486,12 @@ namespace Panel_Demo
         // Log tablosunu kayıt ileri almak için
         private void Log_Rollforward_Click(object sender, EventArgs e)
         {
-            // Convert.ToUInt32 throws on an empty, non-numeric, negative or too-large entry. There
-            // is no catch here, so the click fails before anything is sent.
-            UInt32 Rollforward_Count = Convert.ToUInt32(Edit_Rollforward_Count.Text);
+            // An empty, non-numeric, negative or too-large entry sends nothing and shows the
+            // error below.
+            UInt32 Rollforward_Count;
 
             Clear_Message();
-            if (Dvcs.Log_Rollforward(Source, Port, Device_Num, Rollforward_Count))
+            if (UInt32.TryParse(Edit_Rollforward_Count.Text, out Rollforward_Count) && Dvcs.Log_Rollforward(Source, Port, Device_Num, Rollforward_Count))
                 System.Windows.Forms.MessageBox.Show(Socket_Info() + " = Log tablosu " + Rollforward_Count.ToString() + " kayıt ileri alındı");
             else
                 Show_Message(Socket_Info() + " Hata: Log tablosu ileri alınamadı!");

@@ -219,10 +219,8 @@ namespace Panel_Demo
             // Every device call reads Source and Port, so whatever is in the boxes at the moment
             // of a click decides which panel is addressed.
             Source = Device_IP.Text;
-            // Convert.ToInt32 throws a FormatException when the port box is empty or not numeric,
-            // and an OverflowException when the number is outside Int32. Source is set one line
-            // earlier, so a failing port leaves Source updated but Port unchanged.
-            Port = Convert.ToInt32(Device_Port.Text);
+            // A port box that is empty or not a number gives port 0, which no panel answers.
+            Int32.TryParse(Device_Port.Text, out Port);
         }
 
         // Test Yazılım Kodları -->
@@ -658,11 +656,10 @@ namespace Panel_Demo
             try
             {
                 Clear_Message();
-                // The nested ifs need the id read to succeed before the info read is attempted.
-                // The else below belongs to the inner if. When the id read fails, nothing at all
-                // is printed.
-                if(Dvcs.Read_Device_Id(Source,Port,Device_Num,ref DeviceId,ref DeviceVersion,ref NumReaders))
-                if (Dvcs.Read_Device_Info(Source, Port, Device_Num, DeviceId, DeviceInfo))
+                // The id read must succeed before the info read is attempted. When either fails,
+                // the else below prints the error.
+                if(Dvcs.Read_Device_Id(Source,Port,Device_Num,ref DeviceId,ref DeviceVersion,ref NumReaders) &&
+                   Dvcs.Read_Device_Info(Source, Port, Device_Num, DeviceId, DeviceInfo))
                 {
                     Show_Message("  - Kaynak...............: " + DeviceInfo.Source);
                     Show_Message("  - Port No..............: " + DeviceInfo.Port_Num.ToString());

@@ -26,6 +26,7 @@ namespace ZenroVia.Tests
                 Assert.Equal("5000", Demo.Text("Device_Port"));
 
                 Demo.Type("Device_IP", Source);
+                Demo.Type("Device_Port", "");
                 Demo.Type("Device_Port", Panel.Port.ToString());
                 Assert.Contains("127.0.0.1:" + Panel.Port + "->1 = Cihaz Id.......: 0xB8C745DE", Demo.Click("Read_Device_Id"));
             }
@@ -202,6 +203,7 @@ namespace ZenroVia.Tests
                 Assert.True(Device.Read_Relays(Source, Panel.Port, 1, RelayLib.RelayDays.Sunday, Relays));
                 Assert.Equal(100, Relays.Count());
                 Assert.Equal(new[] { 0, 1, 0, 2, 1 }, new[] { Relays[0].Hour1, Relays[0].Min1, Relays[0].Hour2, Relays[0].Min2, Relays[0].Relay });
+                Assert.Equal(new[] { 0, 59, 1, 0, 1 }, new[] { Relays[58].Hour1, Relays[58].Min1, Relays[58].Hour2, Relays[58].Min2, Relays[58].Relay });
                 Assert.Equal(new[] { 1, 40, 1, 41, 2 }, new[] { Relays[99].Hour1, Relays[99].Min1, Relays[99].Hour2, Relays[99].Min2, Relays[99].Relay });
 
                 Shown = Demo.Click("Write_Local_Sensor_Settings");
@@ -424,6 +426,8 @@ namespace ZenroVia.Tests
                     Demo.Pump(100);
                 Assert.Equal(Source, Demo.Text("Msg_List").Trim());
 
+                int Row_Thread = 0;
+                Demo.Find<System.Windows.Forms.TextBox>("Edit_Log_Count").TextChanged += delegate { Row_Thread = Thread.CurrentThread.ManagedThreadId; };
                 Panel.Panel.Swipe(1, 0x8C30AB0AUL, 0);
                 for (int i = 0; i < 50 && !Panel.Printed.Contains("message"); i++)
                     Demo.Pump(100);
@@ -435,6 +439,7 @@ namespace ZenroVia.Tests
                 Assert.StartsWith("0;127.0.0.1;-1194900002;1;1;0x000000008C30AB0A;", Rows[0]);
                 Assert.EndsWith(";AccessSuccessful", Rows[0]);
                 Assert.StartsWith("1;127.0.0.1;-1194900002;1;2;0x0000000000000005;", Rows[1]);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Row_Thread);
 
                 Demo.Click("Open_Relay");
                 Demo.Pump(300);
