@@ -17,7 +17,7 @@ test: $(NATIVE)
 # closes the Panel Demo with it.
 demo: $(NATIVE)
 	dotnet build ZenroVia.slnx
-	$(XVFB) sh -c 'mono 002_PanelDemo/bin/Debug/net48/PanelDemo.exe & demo=$$!; trap "kill $$demo" EXIT INT TERM; \
+	$(XVFB) sh -c 'mono PanelDemo/bin/Debug/net48/PanelDemo.exe & demo=$$!; trap "kill $$demo" EXIT INT TERM; \
 	mono stubs/PanelDevice/bin/Debug/net48/PanelDevice.exe --port $(PORT) --id 0xB8C745DE \
 	--monitor 127.0.0.1:$(MONITOR_PORT)'
 

@@ -1,6 +1,6 @@
 /*
  * DrameTo_Lib stand-in: a small replacement for the panel maker's native library, which is not
- * available. Written only from the library's callers (001_ZenroVia/src/ZenroVia.cs and its users)
+ * available. Written only from the library's callers (ZenroVia/src/ZenroVia.cs and its users)
  * and the design notes (shared/DESIGN.md, sections 2 and 3); it is not the maker's code.
  *
  * Build: gcc -shared -fPIC -O2 -Wall -o stubs/DrameTo_Lib/libDrameTo_Lib.so \
