@@ -95,7 +95,7 @@ namespace ZenroVia
         /// </summary>
         public UInt64 Empty_Card_Num()
         {
-            return 0x7FFFFFFFFFFFFFFF;
+            return Const.BOS_KART_NO;
         }
 
         public string Password
@@ -127,7 +127,7 @@ namespace ZenroVia
             Device_Rec.User_Size = 0;
             Device_Rec.SizeOf_TUser = 0;
             Device_Rec.Log_Size = 0;
-            Device_Rec.Reader_Count = 16;
+            Device_Rec.Reader_Count = Const.MAX_READER_CAPACITY;
             Device_Rec.System_Properties = SystemProperties.None;
             Device_Rec.Memory_Size = 0;
             Device_Rec.SizeOf_TReader = 0;
@@ -216,7 +216,7 @@ namespace ZenroVia
             }
             // Users
             Device_Rec.UserReaders_Size = Device_Rec.UserReader_Size * Device_Rec.Reader_Count;
-            Device_Rec.TimeCode_Record_Size = Device_Rec.TimeCode_Item_Size * 5;
+            Device_Rec.TimeCode_Record_Size = Device_Rec.TimeCode_Item_Size * Const.ZAMAN_KODU_PARCA_SAYISI;
             return true;
         }
 
@@ -232,7 +232,7 @@ namespace ZenroVia
             // Returns the raw value only when its top 16 bits are 0x2019 and it is at least
             // 0x20191000; otherwise it returns 0. For example, 0x20191002 is returned as-is, while
             // 0x20190FFF and 0x20201000 both give 0.
-            if (((Raw_Version_Value & 0xFFFF0000) == 0x20190000u) && (Raw_Version_Value >= 0x20191000u))
+            if (((Raw_Version_Value & Const.PACK_VERSION_MASK) == Const.PACK_VERSION_VALUE) && (Raw_Version_Value >= Const.PACK_VERSION_1000))
                 res = Raw_Version_Value;
             return res;
         }
@@ -377,8 +377,8 @@ namespace ZenroVia
 
             // Zero and anything above the sentinel are replaced by the sentinel, so writing 0
             // stores "no card".
-            if (Mask_Value < 1 || Mask_Value > 0x7FFFFFFFFFFFFFFF)
-                Mask_Value = 0x7FFFFFFFFFFFFFFF;
+            if (Mask_Value < 1 || Mask_Value > Const.BOS_KART_NO)
+                Mask_Value = Const.BOS_KART_NO;
             if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kart_Mask_Value_Yaz, Global.Sayisal_Veri(Mask_Value, 8), Const.CONNECTION_TIMEOUT, true))
                 return false;
             return Response.Cmd(this.UniqueId) == Command.Cmd_Tamam;
@@ -526,7 +526,7 @@ namespace ZenroVia
                             Card_Num = Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 0, 8);
                             // The sentinel, or anything above it, is reported as 0. So writing 0
                             // and reading back gives 0 again.
-                            if (Card_Num >= 0x7FFFFFFFFFFFFFFF)
+                            if (Card_Num >= Const.BOS_KART_NO)
                                 Card_Num = 0;
                             return true;
                         }
@@ -543,8 +543,8 @@ namespace ZenroVia
             if (!__Read_Device_Capacity(Source, Port, Device_Num))
                 return false;
 
-            if (Card_Num < 1 || Card_Num > 0x7FFFFFFFFFFFFFFF)
-                Card_Num = 0x7FFFFFFFFFFFFFFF;
+            if (Card_Num < 1 || Card_Num > Const.BOS_KART_NO)
+                Card_Num = Const.BOS_KART_NO;
 
             if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Tanitim_Karti_Yaz, Global.Sayisal_Veri(Card_Num, 8), Const.CONNECTION_TIMEOUT, true))
                 return false;
@@ -564,7 +564,7 @@ namespace ZenroVia
                         if (Response.Size(this.UniqueId) > 0)
                         {
                             Card_Num = Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 0, 8);
-                            if (Card_Num >= 0x7FFFFFFFFFFFFFFF)
+                            if (Card_Num >= Const.BOS_KART_NO)
                                 Card_Num = 0;
                             return true;
                         }
@@ -580,8 +580,8 @@ namespace ZenroVia
                 return false;
             if (!__Read_Device_Capacity(Source, Port, Device_Num))
                 return false;
-            if (Card_Num < 1 || Card_Num > 0x7FFFFFFFFFFFFFFF)
-                Card_Num = 0x7FFFFFFFFFFFFFFF;
+            if (Card_Num < 1 || Card_Num > Const.BOS_KART_NO)
+                Card_Num = Const.BOS_KART_NO;
 
             if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Silme_Karti_Yaz, Global.Sayisal_Veri(Card_Num, 8), Const.CONNECTION_TIMEOUT, true))
                 return false;
@@ -851,7 +851,7 @@ namespace ZenroVia
                 // not sent.
                 if (Device_Rec.Device_Version >= VERSION_1030)
                 {
-                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191000u, 4));
+                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
                     Value = ((UInt64)App_Id << 40) | ((UInt64)Data_File_No << 32) | ((UInt64)Data_Sector_No << 24) |
                             ((UInt64)Credit_File_No << 16) | ((UInt64)Credit_Sector_No << 8) |
                             ((UInt64)(int)DESFire_RandomId_Card_Read_Type << 7) | (Convert.ToUInt64(Encrypted_Card) << 6);
@@ -1255,8 +1255,8 @@ namespace ZenroVia
                     }
                     else
                     {
-                        Record_Size = 25;
-                        TimeCode_Item_Size = 5;
+                        Record_Size = Const.ZAMAN_KODU_KAYIT_UZUNLUGU;
+                        TimeCode_Item_Size = Const.ZAMAN_KODU_PARCA_UZUNLUGU;
                     }
                 }
                 else
@@ -1267,7 +1267,7 @@ namespace ZenroVia
 
                 if (Device_Rec.Device_Version >= VERSION_991)
                 {
-                    Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(0x20191002u, 4));
+                    Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(Const.PACK_VERSION_1002, 4));
                 }
 
                 Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(Index, 2));
@@ -1300,7 +1300,7 @@ namespace ZenroVia
                             // The 2-byte relay field at item offset 5 exists only from VERSION_991
                             // and only when the device reports TimePeriodRelays (bit 4).
                             if ((Device_Rec.Device_Version >= VERSION_991) &&
-                                (((int)Device_Rec.System_Properties & 0x10) > 0)) // Bit4
+                                ((Device_Rec.System_Properties & SystemProperties.TimePeriodRelays) > 0))
                                 Time_Code[i].Relays.Decode((UInt32)Global.Veri_Sayisal(B, 5, 2));
                             else
                                 Time_Code[i].Relays.Decode(0);
@@ -1356,11 +1356,11 @@ namespace ZenroVia
                 {
                     // Only a reply of exactly 50 bytes (2-byte time code plus 48 plan bytes) is
                     // parsed.
-                    if (Success && (Response.Size(this.UniqueId) == 50))
+                    if (Success && (Response.Size(this.UniqueId) == Const.TATIL_GUNU_KAYIT_UZUNLUGU))
                     {
                         Byte[] Buf = Response.AResponse(this.UniqueId);
                         Holiday.TimeCode = (Int16)Global.Veri_Sayisal(Buf, 0, 2);
-                        Byte[] B = Global.GetBytes(Buf, 2, 48);
+                        Byte[] B = Global.GetBytes(Buf, 2, Const.ACCESS_YILI_UZUNLUGU);
                         // The 48 plan bytes are read as 12 months × 4 bytes, most significant bit
                         // first. Bit k of byte m*4+g is day g*8 + (8−k). For example, bit 7 of the
                         // first byte of month 3 is March 1, and bit 0 of that byte is March 8.
@@ -1428,17 +1428,17 @@ namespace ZenroVia
                             // Sixteen empty slots are created first. Each 6-byte record then fills
                             // the slot for its door number 1–16. Other door numbers and trailing
                             // bytes shorter than 6 are ignored.
-                            for (int i = 0; i <= (16 - 1); i++)
+                            for (int i = 0; i <= (Const.MAX_READER_CAPACITY - 1); i++)
                             {
                                 Door_Zone.Add();
                             }
-                            while (Buf.Length >= 6)
+                            while (Buf.Length >= Const.KAPI_BOLGESI_KAYIT_UZUNLUGU)
                             {
-                                Byte[] S = Global.From(Buf, 6);
-                                Global.DeleteBytes(ref Buf, 0, 6);
+                                Byte[] S = Global.From(Buf, Const.KAPI_BOLGESI_KAYIT_UZUNLUGU);
+                                Global.DeleteBytes(ref Buf, 0, Const.KAPI_BOLGESI_KAYIT_UZUNLUGU);
 
                                 Byte kno = (byte)Global.Veri_Sayisal(S, 0, 1);
-                                if ((kno > 0) && (kno <= 16))
+                                if ((kno > 0) && (kno <= Const.MAX_READER_CAPACITY))
                                 {
                                     kno--;
                                     Door_Zone[kno].Door_Num = (byte)(kno + 1);
@@ -1495,7 +1495,7 @@ namespace ZenroVia
                         }
                 try
                 {
-                    if (Success && (Response.Size(this.UniqueId) == 32))
+                    if (Success && (Response.Size(this.UniqueId) == Const.ZAMAN_BOLGESI_KAYIT_UZUNLUGU))
                     {
                         Byte[] Buf = Response.AResponse(this.UniqueId);
                         Time_Zone.Monday_TimeCode = (Int16)Global.Veri_Sayisal(Buf, 0, 2);
@@ -1557,11 +1557,11 @@ namespace ZenroVia
                 // older devices use, making 21 bytes.
                 if (Device_Rec.Device_Version >= VERSION_900)
                 {
-                    Record_Size = 21;
+                    Record_Size = Const.ACCESS_GRUBU_KAYIT_UZUNLUGU;
                 }
                 else
                 {
-                    Record_Size = 17;
+                    Record_Size = Const.ACCESS_GRUBU_KAYIT_UZUNLUGU_V8;
                 }
 
                 if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Access_Grubu_Yukle, Global.Sayisal_Veri(Index, 2), Const.CONNECTION_TIMEOUT, true))
@@ -1614,7 +1614,7 @@ namespace ZenroVia
 
             if (Device_Rec.Device_Version >= VERSION_991)
             {
-                Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(0x20191002u, 4));
+                Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(Const.PACK_VERSION_1002, 4));
             }
 
             for (int i = 0; i <= (Time_Codes.Count() - 1); i++)
@@ -1632,7 +1632,7 @@ namespace ZenroVia
                         // Must match Read_Time_Code: relay bytes are added per item only from
                         // VERSION_991 with the TimePeriodRelays property.
                         if ((Device_Rec.Device_Version >= VERSION_991) &&
-                            (((int)Device_Rec.System_Properties & 0x10) > 0)) // Bit4
+                            ((Device_Rec.System_Properties & SystemProperties.TimePeriodRelays) > 0))
                         {
                             Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(Time_Codes[i][tc].Relays.Encode(), 2));
                         }
@@ -1648,7 +1648,7 @@ namespace ZenroVia
                     // the first one does.
                     if (Device_Rec.Device_Version >= VERSION_991)
                     {
-                        Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(0x20191002u, 4));
+                        Global.AddBytes(ref Addingbuf, Global.Sayisal_Veri(Const.PACK_VERSION_1002, 4));
                     }
                     if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                         return false;
@@ -1684,7 +1684,7 @@ namespace ZenroVia
                 AccessLib.Holiday Holiday = Holiday_Groups[i];
                 // This is a 384-character '0'/'1' string. BinaryToBytes turns it into the 48 bytes
                 // that Read_Holiday expects after the 2-byte time code, giving a 50-byte record.
-                Byte[] Holiday_Plan_Bits = Global.NewBytes(384, '0');
+                Byte[] Holiday_Plan_Bits = Global.NewBytes(Const.ACCESS_YILI_GUN_SAYISI, '0');
                 Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Holiday.TimeCode, 2));
                 for (int j = 0; j <= (Holiday.Count() - 1); j++)
                 {
@@ -2016,7 +2016,7 @@ namespace ZenroVia
             {
                 if (Device_Rec.Device_Version >= VERSION_990)
                 {
-                    if (((int)Device_Rec.System_Properties & 0x08) > 0)
+                    if ((Device_Rec.System_Properties & SystemProperties.UserName) > 0)
                     {
                         string User_Name = User.User_Name.Trim();
                         // The name is trimmed, cut to 20 characters, and padded with NUL
@@ -2078,7 +2078,7 @@ namespace ZenroVia
             else
                 User.Access_Info.Forbidden = (Access_Info & 7) == 0;
 
-            if ((Device_Rec.Device_Version >= VERSION_990) && (((int)Device_Rec.System_Properties & 0x08) > 0))
+            if ((Device_Rec.Device_Version >= VERSION_990) && ((Device_Rec.System_Properties & SystemProperties.UserName) > 0))
             {
                 User.User_Name = Global.ToString(Global.FromBytes(Buf, P, 21), true).TrimEnd(Convert.ToChar(0)).Trim();
                 P = P + 21;
@@ -2186,7 +2186,7 @@ namespace ZenroVia
 
                 if (Device_Rec.Device_Version >= VERSION_990)
                 {
-                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191001u, 4));
+                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
                 }
                 Global.AddBytes(ref Buf, Global.Sayisal_Veri(Card_Info, 8));
 
@@ -2203,7 +2203,7 @@ namespace ZenroVia
                         // empty-card sentinel and the call returns false.
                         if (User.Card_Info == 0)
                         {
-                            User.Set_Card_Info(0x7FFFFFFFFFFFFFFF);
+                            User.Set_Card_Info(Const.BOS_KART_NO);
                             return false;
                         }
                         // If the reply's card differs from the requested one, the other fields are
@@ -2240,7 +2240,7 @@ namespace ZenroVia
                 else
                     User_Record_Size = 17;
 
-                if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kullanicilari_Oku, Global.Sayisal_Veri(0x20191001u, 4), Const.CONNECTION_TIMEOUT, true))
+                if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kullanicilari_Oku, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4), Const.CONNECTION_TIMEOUT, true))
                     Success = (Response.Cmd(this.UniqueId) == Command.Cmd_Tamam);
                 try
                 {
@@ -2356,11 +2356,11 @@ namespace ZenroVia
                 if (Device_Rec.Device_Version >= VERSION_790)
                 Send_Count = 100;
             else
-                Send_Count = (500 / User_Record_Size);
+                Send_Count = (Const.MAKS_PAKET_VERI_UZUNLUGU / User_Record_Size);
 
             if (Device_Rec.Device_Version >= VERSION_990)
             {
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(0x20191001u, 4));
+                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
             }
 
             Global.AddByte(ref CardInfo, Header);
@@ -2379,7 +2379,7 @@ namespace ZenroVia
                     CardInfo = new Byte[0];
                     if (Device_Rec.Device_Version >= VERSION_990)
                     {
-                        Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(0x20191001u, 4));
+                        Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
                     }
                     Global.AddByte(ref CardInfo, Header);
                 }
@@ -2516,7 +2516,7 @@ namespace ZenroVia
 
             if (Device_Rec.Device_Version >= VERSION_990)
             {
-                Global.AddBytes(ref Buffer, Global.Sayisal_Veri(0x20191001u, 4));
+                Global.AddBytes(ref Buffer, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
             }
 
             User_Encode(User, Device_Rec, ref Buffer);
@@ -2553,7 +2553,7 @@ namespace ZenroVia
                     // The reader byte is 0-based on the wire. Anything that ends up above 16 is
                     // reported as 0xFF.
                     Log.Reader = Log_Bilgisi[8] + 1;
-                    if (Log.Reader > 16)
+                    if (Log.Reader > Const.MAX_READER_CAPACITY)
                         Log.Reader = 0xFF;
                     Log.Log_Event = (LogLib.LogEvent)Log_Bilgisi[9];
                     DateTime LogTime;
@@ -2591,7 +2591,7 @@ namespace ZenroVia
                     // Before VERSION_900, the reader shares byte 12 with the last second bit, so
                     // only its low 7 bits are used.
                     Log.Reader = (Log_Bilgisi[12] & 0x7F) + 1;
-                    if (Log.Reader > 16)
+                    if (Log.Reader > Const.MAX_READER_CAPACITY)
                         Log.Reader = 0xFF;
                     Log.Log_Event = (LogLib.LogEvent)Log_Bilgisi[13];
                 }
@@ -2855,7 +2855,7 @@ namespace ZenroVia
                 // not sent.
                 for (; (i < Relays.Count()) && (i < Boyut); i++)
                 {
-                    if ((i > 0) && ((i % 124) == 0))
+                    if ((i > 0) && ((i % Const.BIR_DEFADA_EKLENEBILEN_ZIL_SAYISI) == 0))
                     {
                         Success = Role_Verilerini_Gonder(Source, Port, Device_Num, ref Buf);
                         Buf = new Byte[0];
@@ -2922,7 +2922,7 @@ namespace ZenroVia
                     return false;
 
                 if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Readerlari_Oku,
-                    Global.Sayisal_Veri(0x20191003u, 4), Const.CONNECTION_TIMEOUT, true))
+                    Global.Sayisal_Veri(Const.PACK_VERSION_1003, 4), Const.CONNECTION_TIMEOUT, true))
                 {
                     if (Response.Cmd(this.UniqueId) == Command.Cmd_Tamam)
                     {
@@ -3103,7 +3103,7 @@ namespace ZenroVia
                 // to every device.
                 if (Device_Rec.Device_Version >= VERSION_962)
                 {
-                    Global.AddBytes(ref Buf1, Global.Sayisal_Veri(0x20191003u, 4));
+                    Global.AddBytes(ref Buf1, Global.Sayisal_Veri(Const.PACK_VERSION_1003, 4));
                 }
 
                 if (Device_Rec.Device_Version >= VERSION_900)
@@ -3276,7 +3276,7 @@ namespace ZenroVia
                 {
                     if (Device_Rec.Device_Version >= VERSION_1001)
                     {
-                        Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191001u, 4));
+                        Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
                         Global.AddBytes(ref Buf, Global.Mantiksal_Veri(Sensors.Triggered_Relays.Emergency.Enabled));
                         Global.AddBytes(ref Buf, Global.Sayisal_Veri(Sensors.Triggered_Relays.Emergency.Relays.Encode(), 2));
                         Global.AddBytes(ref Buf, Global.Sayisal_Veri(Sensors.Triggered_Relays.Emergency.Relay_Duration, 4));
@@ -3289,7 +3289,7 @@ namespace ZenroVia
                     }
                     else
                     {
-                        Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191000u, 4));
+                        Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
                         Global.AddBytes(ref Buf, Global.Sayisal_Veri(Sensors.Triggered_Relays.Fire.Relays.Encode(), 2));
                         Global.AddBytes(ref Buf, Global.Sayisal_Veri(Sensors.Triggered_Relays.Emergency.Relays.Encode(), 2));
                         Global.AddBytes(ref Buf, Global.Sayisal_Veri(Sensors.Triggered_Relays.Alarm.Relays.Encode(), 2));
@@ -3324,11 +3324,11 @@ namespace ZenroVia
                 {
 					if (Device_Rec.Device_Version >= VERSION_1001)
 					{
-						Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191001u, 4));
+						Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1001, 4));
 					}
 					else
 					{
-						Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191000u, 4));
+						Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
 					}
                 }
 
@@ -3393,7 +3393,7 @@ namespace ZenroVia
 
                 if (Device_Rec.Device_Version >= VERSION_1002)
                 {
-					Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191000u, 4));
+					Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
                 }
                 if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Sensorleri_Oku, Buf, Const.CONNECTION_TIMEOUT, true))
                     if (Response.Cmd(this.UniqueId) == Command.Cmd_Tamam)
@@ -3667,7 +3667,7 @@ namespace ZenroVia
 
                 if (Device_Rec.Device_Version >= VERSION_1001)
                 {
-                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191002u, 4));
+                    Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1002, 4));
                 }
 
                 if (Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Network_Settings_Oku, Buf, Const.CONNECTION_TIMEOUT, true))
@@ -3692,7 +3692,7 @@ namespace ZenroVia
 
             if (Device_Rec.Device_Version >= VERSION_1001)
             {
-                Global.AddBytes(ref Buf, Global.Sayisal_Veri(0x20191002u, 4));
+                Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1002, 4));
             }
             Global.AddBytes(ref Buf, Network_Settings.Encode(Device_Rec));
 

@@ -36,7 +36,7 @@ namespace ZenroVia
         {
             Byte[] BT = new Byte[0];
             Byte[] Data = new Byte[0];
-            Global.AddBytes(ref Data, Global.Sayisal_Veri(0x20191000u, 4));
+            Global.AddBytes(ref Data, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
             FIFOMini B = new FIFOMini(Data);
 
             // Response_Wait goes in as a raw byte ahead of the boolean fields; Response passes

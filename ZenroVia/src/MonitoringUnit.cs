@@ -173,7 +173,7 @@ namespace ZenroVia
             // Each record is a fixed 38 bytes; a trailing partial record shorter than 38 is
             // ignored.
             i = 0;
-            while (Length >= 38)
+            while (Length >= Const.LOG_SIZE_ONLINE)
             {
                 Log = Logs.Add();
                 // The first four bytes of a record are rendered as a dotted IPv4 source.
@@ -188,12 +188,12 @@ namespace ZenroVia
                 Log.Password = Global.Veri_Sayisal(BT, i + 29, 8);
                 // Time is the moment the record was read here, not a time carried in the record.
                 Log.Time = DateTime.Now;
-                if (Log.Reader > 16)
+                if (Log.Reader > Const.MAX_READER_CAPACITY)
                 {
                     Log.Reader = 255;
                 }
-                i += 38;
-                Length -= 38;
+                i += Const.LOG_SIZE_ONLINE;
+                Length -= Const.LOG_SIZE_ONLINE;
             }
         }
 

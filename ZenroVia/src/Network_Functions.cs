@@ -124,7 +124,7 @@ namespace ZenroVia
             // The decoder on the same version reads an extra UInt32 pack-version item after
             // TCP_MTU that this encoder does not write, so the two sides are not symmetric for
             // these versions.
-            if (Device_Rec.Device_Version >= 1001)
+            if (Device_Rec.Device_Version >= Devices.VERSION_1001)
             {
                 FIFO.Push_UInt32(TCP_MTU);
                 FIFO.Push_Byte((byte)Method);
@@ -160,12 +160,12 @@ namespace ZenroVia
             Time_Out = FIFO.Pop_UInt32(0);
             Domain_Name = FIFO.Pop_String();
             File_Path = FIFO.Pop_String();
-            if (Device_Rec.Device_Version >= 1001)
+            if (Device_Rec.Device_Version >= Devices.VERSION_1001)
             {
                 TCP_MTU = FIFO.Pop_UInt32(0);
                 // Method, form type and NTP fields are read only when the pack version decodes to
                 // 0x20191002 or later; otherwise they keep their current values.
-                if (ZenroVia.Devices.Get_Pack_Version(FIFO.Pop_UInt32(0)) >= 0x20191002)
+                if (ZenroVia.Devices.Get_Pack_Version(FIFO.Pop_UInt32(0)) >= Const.PACK_VERSION_1002)
                 {
                     Method = (HTTPMethod)FIFO.Pop_Byte(0);
                     Form_Data_Type = (HTTPFormDataType)FIFO.Pop_Byte(0);

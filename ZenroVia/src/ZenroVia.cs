@@ -206,7 +206,7 @@ public static bool Stop_Process( int UniqueId, string Source, int Port, int Devi
 	// all given; otherwise only the native process is stopped. Its own result is ignored, so the
 	// return value reflects only the native stop call.
 	if( ( Source != "" ) && ( Port > 0 ) && ( Device_Num > 0 ) )
-		Send_Bytes_For_Stop_Process( UniqueId, Source, Port, Device_Num, Command.Cmd_Tamam, Global.ToBytes( "STOPPED_PROCESS", false ), Const.CONNECTION_TIMEOUT, true );
+		Send_Bytes_For_Stop_Process( UniqueId, Source, Port, Device_Num, Command.Cmd_Tamam, Global.ToBytes( Const.CMD_STOP, false ), Const.CONNECTION_TIMEOUT, true );
 
 	return Ret;
 }
