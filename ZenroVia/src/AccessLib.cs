@@ -255,22 +255,22 @@ namespace ZenroVia
             {
                 get
                 {
-                    return this.FGun;
+                    return this.FAy;
                 }
                 set
                 {
-                    this.FGun = value;
+                    this.FAy = value;
                 }
             }
             public byte Day
             {
                 get
                 {
-                    return FAy;
+                    return FGun;
                 }
                 set
                 {
-                    FAy = value;
+                    FGun = value;
                 }
             }}
         #endregion

@@ -72,7 +72,7 @@ namespace ZenroVia
                 // Takes the first pending device's data from the native library as a pointer and a
                 // length, which are then copied into a managed array.
                 Device_Lib.Broadcast_Popup_First_Data(FDevice.UniqueId, ref ref_data, out ref_size);
-                Cihaz_Bilgisini_Al(Global.ToBytes((byte*)(void*)(ref_data), ref_size), Device);
+                Cihaz_Bilgisini_Al(Global.ToBytes((byte*)ref_data, ref_size), Device);
             }
             private int Broadcast_Device_Count()
             {

@@ -196,19 +196,19 @@ namespace ZenroVia
                 Device_Rec.TimeCode_Item_Size = (uint)Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 68, 4);
             if (Response.Size(this.UniqueId) > 72) // Device Options
             {
-                UInt32 tmp = (uint)Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 72, 4);
+                UInt32 Options_Value = (uint)Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 72, 4);
                 // Option bit layout: bit 1 daylight saving, bit 2 time sync, bit 5 web request,
                 // bits 6–16 restart time (11 bits), bits 17–20 flags, and bits 21–25 language.
                 // Read_Device_Options and Write_Device_Options use the same positions.
-                Device_Rec.Device_Options.Daylight_Saving_Time = ((tmp >> 1) & 1) != 0;
-                Device_Rec.Device_Options.TimeSync_Mode = ((tmp >> 2) & 1) != 0;
-                Device_Rec.Device_Options.Web_Request = ((tmp >> 5) & 1) != 0;
-                Decode_DateTime(((tmp >> 6) & 0x7FF), 1, out Device_Rec.Device_Options.Restart_Time);
-                Device_Rec.Device_Options.Access_Control = ((tmp >> 17) & 1) != 0;
-                Device_Rec.Device_Options.Crypto_Web_Request = ((tmp >> 18) & 1) != 0;
-                Device_Rec.Device_Options.Crypto_Comm = ((tmp >> 19) & 1) != 0;
-                Device_Rec.Device_Options.Card_Data_Read_Enable = ((tmp >> 20) & 1) != 0;
-                Device_Rec.Device_Options.Language = (DeviceLanguage)((tmp >> 21) & 0x1F);
+                Device_Rec.Device_Options.Daylight_Saving_Time = ((Options_Value >> 1) & 1) != 0;
+                Device_Rec.Device_Options.TimeSync_Mode = ((Options_Value >> 2) & 1) != 0;
+                Device_Rec.Device_Options.Web_Request = ((Options_Value >> 5) & 1) != 0;
+                Decode_DateTime(((Options_Value >> 6) & 0x7FF), 1, out Device_Rec.Device_Options.Restart_Time);
+                Device_Rec.Device_Options.Access_Control = ((Options_Value >> 17) & 1) != 0;
+                Device_Rec.Device_Options.Crypto_Web_Request = ((Options_Value >> 18) & 1) != 0;
+                Device_Rec.Device_Options.Crypto_Comm = ((Options_Value >> 19) & 1) != 0;
+                Device_Rec.Device_Options.Card_Data_Read_Enable = ((Options_Value >> 20) & 1) != 0;
+                Device_Rec.Device_Options.Language = (DeviceLanguage)((Options_Value >> 21) & 0x1F);
                 // Communication crypto follows what the device itself reports. Every later
                 // Send_Bytes on this UniqueId uses that setting with the stored password.
                 FOptions.Crypto_Enabled = Device_Rec.Device_Options.Crypto_Comm;
@@ -628,7 +628,7 @@ namespace ZenroVia
                     if (Response.Cmd(this.UniqueId) == Command.Cmd_Tamam)
                         if (Response.Size(this.UniqueId) > 0)
                         {
-                            Log_Event_Options.Decode((ulong)Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 0, 8));
+                            Log_Event_Options.Decode(Global.Veri_Sayisal(Response.AResponse(this.UniqueId), 0, 8));
                             return true;
                         }
             }
@@ -701,12 +701,12 @@ namespace ZenroVia
                                 Options.Daylight_Saving_Time = ((Options_Value >> 1) & 1) != 0;
                                 Options.TimeSync_Mode = ((Options_Value >> 2) & 1) != 0;
                                 Options.Web_Request = ((Options_Value >> 5) & 1) != 0;
-                                Decode_DateTime((UInt32)((Options_Value >> 6) & 0x7FF), 1, out Options.Restart_Time);
+                                Decode_DateTime((Options_Value >> 6) & 0x7FF, 1, out Options.Restart_Time);
                                 Options.Access_Control = ((Options_Value >> 17) & 1) != 0;
                                 Options.Crypto_Web_Request = ((Options_Value >> 18) & 1) != 0;
                                 Options.Crypto_Comm = ((Options_Value >> 19) & 1) != 0;
                                 Options.Card_Data_Read_Enable = ((Options_Value >> 20) & 1) != 0;
-                                Options.Language = (DeviceLanguage)(int)((Options_Value >> 21) & 0x1F);
+                                Options.Language = (DeviceLanguage)((Options_Value >> 21) & 0x1F);
                                 return true;
                             }
                         }
@@ -825,7 +825,7 @@ namespace ZenroVia
                                 Data_Sector_No = (Byte)((Value >> 24) & 0xFF);
                                 Credit_File_No = (Byte)((Value >> 16) & 0xFF);
                                 Credit_Sector_No = (Byte)((Value >> 8) & 0xFF);
-                                DESFire_RandomId_Card_Read_Type = (DESFireRandomIdCardReadType)(int)((Value >> 7) & 1);
+                                DESFire_RandomId_Card_Read_Type = (DESFireRandomIdCardReadType)((Value >> 7) & 1);
                                 Encrypted_Card = Convert.ToBoolean((Byte)((Value >> 6) & 1));
                                 return true;
                             }
@@ -854,7 +854,7 @@ namespace ZenroVia
                     Global.AddBytes(ref Buf, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
                     Value = ((UInt64)App_Id << 40) | ((UInt64)Data_File_No << 32) | ((UInt64)Data_Sector_No << 24) |
                             ((UInt64)Credit_File_No << 16) | ((UInt64)Credit_Sector_No << 8) |
-                            ((UInt64)(int)DESFire_RandomId_Card_Read_Type << 7) | (Convert.ToUInt64(Encrypted_Card) << 6);
+                            ((UInt64)DESFire_RandomId_Card_Read_Type << 7) | (Convert.ToUInt64(Encrypted_Card) << 6);
                 }
                 else
                 {
@@ -1600,7 +1600,7 @@ namespace ZenroVia
         private Boolean Send_Time_Codes(String Source, Int32 Port, Int32 Device_Num, AccessLib.TimeCodes Time_Codes, ReadDeviceIdRec Device_Rec)
         {
             UInt32 Message_Block_Size;
-            Byte[] CardInfo = null;
+            Byte[] Item = null;
             Byte[] Addingbuf = new Byte[0];
 
             if (Time_Codes == null) return true;
@@ -1621,23 +1621,23 @@ namespace ZenroVia
             {
                 for (Byte tc = 0; tc <= (Time_Codes[i].Hour_Zone_Count() - 1); tc++)
                 {
-                    CardInfo = new Byte[0];
-                    Global.AddByte(ref CardInfo, Time_Codes[i][tc].Hour1);
-                    Global.AddByte(ref CardInfo, Time_Codes[i][tc].Min1);
-                    Global.AddByte(ref CardInfo, Time_Codes[i][tc].Hour2);
-                    Global.AddByte(ref CardInfo, Time_Codes[i][tc].Min2);
+                    Item = new Byte[0];
+                    Global.AddByte(ref Item, Time_Codes[i][tc].Hour1);
+                    Global.AddByte(ref Item, Time_Codes[i][tc].Min1);
+                    Global.AddByte(ref Item, Time_Codes[i][tc].Hour2);
+                    Global.AddByte(ref Item, Time_Codes[i][tc].Min2);
                     if (Device_Rec.Device_Version >= VERSION_800)
                     {
-                        Global.AddByte(ref CardInfo, Time_Codes[i][tc].AccessLimit);
+                        Global.AddByte(ref Item, Time_Codes[i][tc].AccessLimit);
                         // Must match Read_Time_Code: relay bytes are added per item only from
                         // VERSION_991 with the TimePeriodRelays property.
                         if ((Device_Rec.Device_Version >= VERSION_991) &&
                             ((Device_Rec.System_Properties & SystemProperties.TimePeriodRelays) > 0))
                         {
-                            Global.AddBytes(ref CardInfo, Global.Sayisal_Veri(Time_Codes[i][tc].Relays.Encode(), 2));
+                            Global.AddBytes(ref Item, Global.Sayisal_Veri(Time_Codes[i][tc].Relays.Encode(), 2));
                         }
                     }
-                    Global.AddBytes(ref Addingbuf, CardInfo);
+                    Global.AddBytes(ref Addingbuf, Item);
                 }
                 if ((i + 1) % Message_Block_Size == 0)
                 {
@@ -1670,7 +1670,7 @@ namespace ZenroVia
         private Boolean Send_Holidays(String Source, Int32 Port, Int32 Device_Num, AccessLib.HolidayGroups Holiday_Groups, ReadDeviceIdRec Device_Rec)
         {
             UInt32 Message_Block_Size;
-            Byte[] CardInfo = new Byte[0];
+            Byte[] Packet = new Byte[0];
 
             if (Holiday_Groups == null) return true;
 
@@ -1685,7 +1685,7 @@ namespace ZenroVia
                 // This is a 384-character '0'/'1' string. BinaryToBytes turns it into the 48 bytes
                 // that Read_Holiday expects after the 2-byte time code, giving a 50-byte record.
                 Byte[] Holiday_Plan_Bits = Global.NewBytes(Const.ACCESS_YILI_GUN_SAYISI, '0');
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Holiday.TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Holiday.TimeCode, 2));
                 for (int j = 0; j <= (Holiday.Count() - 1); j++)
                 {
                     if (Holiday[j].Day > 0 && Holiday[j].Day <= 31 && Holiday[j].Month > 0 && Holiday[j].Month <= 12)
@@ -1698,20 +1698,20 @@ namespace ZenroVia
                         Holiday_Plan_Bits[P] = 0x31;
                     }
                 }
-                Global.AddBytes(ref CardInfo, Global.BinaryToBytes(Holiday_Plan_Bits));
+                Global.AddBytes(ref Packet, Global.BinaryToBytes(Holiday_Plan_Bits));
                 if ((i + 1) % Message_Block_Size == 0)
                 {
-                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Tatil_Gunu_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Tatil_Gunu_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                         return false;
-                    CardInfo = new Byte[0];
+                    Packet = new Byte[0];
                     if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                         return false;
                 }
             }
 
-            if (CardInfo.Length > 0)
+            if (Packet.Length > 0)
             {
-                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Tatil_Gunu_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Tatil_Gunu_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                     return false;
                 if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                     return false;
@@ -1725,7 +1725,7 @@ namespace ZenroVia
         {
             UInt32 Message_Block_Size, Max_Reader_Count;
             int Reader_Count;
-            Byte[] CardInfoNr, CardInfo = new Byte[0];
+            Byte[] Doors, Packet = new Byte[0];
 
             if (Door_Zones == null) return true;
 
@@ -1743,37 +1743,37 @@ namespace ZenroVia
 
             for (int i = 0; i <= (Door_Zones.Count() - 1); i++)
             {
-                CardInfoNr = new Byte[0];
+                Doors = new Byte[0];
                 AccessLib.DoorZone Door_Zone = Door_Zones[i];
                 Reader_Count = 0;
                 for (int j = 0; j <= (Door_Zone.Count() - 1); j++)
                 {
                     if (Door_Zone[j].Door_Num <= Max_Reader_Count)
                     {
-                        Global.AddByte(ref CardInfoNr, Door_Zone[j].Door_Num);
-                        Global.AddByte(ref CardInfoNr, Convert.ToByte(Door_Zone[j].Anti_Passback));
-                        Global.AddBytes(ref CardInfoNr, Global.Sayisal_Veri(Door_Zone[j].Time_Limitation, 2));
-                        Global.AddByte(ref CardInfoNr, Convert.ToByte(Door_Zone[j].Credit_Usage));
+                        Global.AddByte(ref Doors, Door_Zone[j].Door_Num);
+                        Global.AddByte(ref Doors, Convert.ToByte(Door_Zone[j].Anti_Passback));
+                        Global.AddBytes(ref Doors, Global.Sayisal_Veri(Door_Zone[j].Time_Limitation, 2));
+                        Global.AddByte(ref Doors, Convert.ToByte(Door_Zone[j].Credit_Usage));
                         Reader_Count++;
                     }
                 }
                 // Each zone is a count byte followed by 5 bytes per reader, the same 6-byte unit
                 // Read_Door_Zone splits on minus the count.
-                Global.AddByte(ref CardInfo, (Byte)Reader_Count);
-                Global.AddBytes(ref CardInfo, CardInfoNr);
+                Global.AddByte(ref Packet, (Byte)Reader_Count);
+                Global.AddBytes(ref Packet, Doors);
                 if ((i + 1) % Message_Block_Size == 0)
                 {
-                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kapi_Bolgesi_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kapi_Bolgesi_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                         return false;
-                    CardInfo = new Byte[0];
+                    Packet = new Byte[0];
                     if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                         return false;
                 }
             }
 
-            if (CardInfo.Length > 0)
+            if (Packet.Length > 0)
             {
-                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kapi_Bolgesi_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Kapi_Bolgesi_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                     return false;
                 if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                     return false;
@@ -1786,7 +1786,7 @@ namespace ZenroVia
         private Boolean Send_Time_Zones(String Source, Int32 Port, Int32 Device_Num, AccessLib.TimeZones Time_Zones, ReadDeviceIdRec Device_Rec)
         {
             uint Message_Block_Size;
-            Byte[] CardInfo = new Byte[0];
+            Byte[] Packet = new Byte[0];
 
             if (Time_Zones == null) return true;
 
@@ -1798,35 +1798,35 @@ namespace ZenroVia
             for (int i = 0; i <= (Time_Zones.Count() - 1); i++)
             {
                 AccessLib.TimeZone Time_Zone = Time_Zones[i];
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Monday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Tuesday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Wednesday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Thursday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Friday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Saturday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Sunday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Holiday_TimeCode, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Monday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Tuesday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Wednesday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Thursday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Friday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Saturday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Sunday_DoorZone, 2));
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Time_Zone.Holiday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Monday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Tuesday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Wednesday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Thursday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Friday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Saturday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Sunday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Holiday_TimeCode, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Monday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Tuesday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Wednesday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Thursday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Friday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Saturday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Sunday_DoorZone, 2));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Time_Zone.Holiday_DoorZone, 2));
                 if ((i + 1) % Message_Block_Size == 0)
                 {
-                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Zaman_Bolgesi_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Zaman_Bolgesi_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                         return false;
-                    CardInfo = new Byte[0];
+                    Packet = new Byte[0];
                     if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                         return false;
                 }
             }
 
-            if (CardInfo.Length > 0)
+            if (Packet.Length > 0)
             {
-                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Zaman_Bolgesi_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Zaman_Bolgesi_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                     return false;
                 if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                     return false;
@@ -1839,7 +1839,7 @@ namespace ZenroVia
         {
 
             int Message_Block_Size;
-            Byte[] CardInfo = new Byte[0];
+            Byte[] Packet = new Byte[0];
 
             if (Access_Groups == null) return true;
 
@@ -1858,26 +1858,26 @@ namespace ZenroVia
                 AccessLib.AccessGroup Access_Group = Access_Groups[i];
                 if (Device_Rec.Device_Version >= VERSION_900)
                 {
-                    Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Access_Group.GroupCode, 4));
+                    Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Access_Group.GroupCode, 4));
                 }
-                Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)(int)Access_Group.Access_Method, 1));
+                Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Access_Group.Access_Method, 1));
                 for (int j = 0; j <= (Access_Group.Time_Zones.Count() - 1); j++)
                 {
-                    Global.AddBytes(ref CardInfo, Global.Sayisal_Veri((UInt64)Access_Group.Time_Zones[j], 2));
+                    Global.AddBytes(ref Packet, Global.Sayisal_Veri((UInt64)Access_Group.Time_Zones[j], 2));
                 }
-                if ((i + 1) % (int)Message_Block_Size == 0)
+                if ((i + 1) % Message_Block_Size == 0)
                 {
-                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Access_Grubu_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                    if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Access_Grubu_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                         return false;
-                    CardInfo = new Byte[0];
+                    Packet = new Byte[0];
                     if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                         return false;
                 }
             }
 
-            if (CardInfo.Length > 0)
+            if (Packet.Length > 0)
             {
-                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Access_Grubu_Ekle, CardInfo, Const.CONNECTION_TIMEOUT, true))
+                if (!Device_Lib.Send_Bytes(this.UniqueId, Source, Port, Device_Num, Command.Cmd_Access_Grubu_Ekle, Packet, Const.CONNECTION_TIMEOUT, true))
                     return false;
                 if (Response.Cmd(this.UniqueId) != Command.Cmd_Tamam)
                     return false;
@@ -2547,7 +2547,7 @@ namespace ZenroVia
             {
                 Log.Source = Source;
                 Log.Device_Num = Device_Num;
-                Log.Card_Info = (UInt64)Global.Veri_Sayisal(Log_Bilgisi, 0, 8);
+                Log.Card_Info = Global.Veri_Sayisal(Log_Bilgisi, 0, 8);
                 if (Device_Version >= VERSION_900)
                 {
                     // The reader byte is 0-based on the wire. Anything that ends up above 16 is
@@ -2562,10 +2562,10 @@ namespace ZenroVia
                         // From VERSION_1025, the time is 4-byte seconds × 1000 plus byte 19 × 4
                         // ms, decoded as type 2. For example, 100 s with byte 19 = 25 gives 100100
                         // ms.
-                        Decode_DateTime((UInt64)Global.Veri_Sayisal(Log_Bilgisi, 10, 4, true) * 1000 + Log_Bilgisi[19] * 4UL,
+                        Decode_DateTime(Global.Veri_Sayisal(Log_Bilgisi, 10, 4, true) * 1000 + Log_Bilgisi[19] * 4UL,
                             2, out LogTime);
                     }
-                    else Decode_DateTime((UInt64)Global.Veri_Sayisal(Log_Bilgisi, 10, 4, true), 0, out LogTime);
+                    else Decode_DateTime(Global.Veri_Sayisal(Log_Bilgisi, 10, 4, true), 0, out LogTime);
                     Log.Time = LogTime;
                 }
                 else
@@ -2653,7 +2653,7 @@ namespace ZenroVia
 
 
         public bool Read_Logs(String Source, Int32 Port, Int32 Device_Num, Boolean Delete_After_Reading,
-            LogLib.Logs Logs, Int32 Milliseconds_TimeOut = (Int32)(-1), Boolean Valid_Recods_Only = false)
+            LogLib.Logs Logs, Int32 Milliseconds_TimeOut = -1, Boolean Valid_Recods_Only = false)
         {
             bool Success = false;
             UInt32 Log_Size;
@@ -2698,7 +2698,7 @@ namespace ZenroVia
         }
 
         public bool Read_Logs_Limited(String Source, Int32 Port, Int32 Device_Num, UInt32 Count, LogLib.Logs Logs,
-            Int32 Milliseconds_TimeOut = (Int32)(-1), Boolean Valid_Recods_Only = false)
+            Int32 Milliseconds_TimeOut = -1, Boolean Valid_Recods_Only = false)
         {
             bool Success = false;
             UInt32 Log_Size;

@@ -258,7 +258,7 @@ namespace ZenroVia
         /// </summary>
         static public ulong Bit_Al64(ulong Veri, Byte Ilk_Bit, Byte Son_Bit)
         {
-            return (ulong)(Veri << (63 - Son_Bit)) >> (Ilk_Bit + 63 - Son_Bit);
+            return (Veri << (63 - Son_Bit)) >> (Ilk_Bit + 63 - Son_Bit);
         }
 
         static public Byte Bayt_Al(uint Value, Byte Bayt_Poz)
@@ -383,7 +383,7 @@ namespace ZenroVia
             string S = "";
 
             for (int i = 0; i < Count; i++)
-                S += ((char)(Türkçe_Karekter_Ayarla ? TürkChar(Bytes[i]) : (char)Bytes[i])).ToString();
+                S += (Türkçe_Karekter_Ayarla ? TürkChar(Bytes[i]) : (char)Bytes[i]).ToString();
 
             return S;
         }
@@ -454,7 +454,7 @@ namespace ZenroVia
             Byte[] Result = new Byte[Count];
 
             for (int i = 0; i < Count; i++)
-                Result[i] = (Byte)PValue[i];
+                Result[i] = PValue[i];
 
             return Result;
         }
@@ -464,7 +464,7 @@ namespace ZenroVia
             Byte[] Result = new Byte[Str.Length];
 
             for (int i = 0; i < Str.Length; i++)
-                Result[i] += (Byte)(Türkçe_Karekter_Ayarla ? TürkByte(Str[i]) : (Byte)Str[i]);
+                Result[i] = Türkçe_Karekter_Ayarla ? TürkByte(Str[i]) : (Byte)Str[i];
 
             return Result;
         }
@@ -476,7 +476,7 @@ namespace ZenroVia
             Byte[] Result = new Byte[SplitChar.Length];
 
             for (int i = 0; i < SplitChar.Length; i++)
-                Result[i] += (Byte)(Türkçe_Karekter_Ayarla ? TürkByte(SplitChar[i][0]) : Convert.ToByte(SplitChar[i]));
+                Result[i] = Türkçe_Karekter_Ayarla ? TürkByte(SplitChar[i][0]) : Convert.ToByte(SplitChar[i]);
 
             return Result;
         }
@@ -728,10 +728,10 @@ namespace ZenroVia
                 {
                     if (Little_Endian == true)
                         for (int i = Uzunluk - 1; i > -1; i--)
-                            Deger = (Deger << 8) | (ulong)Temp[i];
+                            Deger = (Deger << 8) | Temp[i];
                     else
                         for (int i = 0; i < Uzunluk; i++)
-                            Deger = (Deger << 8) | (ulong)Temp[i];
+                            Deger = (Deger << 8) | Temp[i];
                 }
 
             }
@@ -757,10 +757,10 @@ namespace ZenroVia
                 {
                     if (Little_Endian == true)
                         for (int i = Uzunluk - 1; i > -1; i--)
-                            Deger = (Deger << 8) | (ulong)Temp[i];
+                            Deger = (Deger << 8) | Temp[i];
                     else
                         for (int i = 0; i < Uzunluk; i++)
-                            Deger = (Deger << 8) | (ulong)Temp[i];
+                            Deger = (Deger << 8) | Temp[i];
                 }
 
             }
@@ -780,7 +780,7 @@ namespace ZenroVia
             for (int i = 0; i < Uzunluk; i++)
             {
                 if (Poz + i >= Veri.Length) return Deger;
-                Deger = (Deger << 8) | (ulong)Veri[Poz + i];
+                Deger = (Deger << 8) | Veri[Poz + i];
             }
 
             return Deger;
@@ -840,12 +840,12 @@ namespace ZenroVia
         {
             // The layout is day, month, then the two-digit year as an offset from 2000: {15, 3,
             // 24} gives 2024-03-15. An invalid day or month throws.
-            return new DateTime((int)(2000+Veri_Sayisal(Veri, Poz+2, 1)), (int)(Veri[Poz+1]), (int)(Veri[Poz]));
+            return new DateTime((int)(2000+Veri_Sayisal(Veri, Poz+2, 1)), Veri[Poz+1], Veri[Poz]);
         }
 
         static public unsafe DateTime Veri_Tarihsel(Byte* Veri, int Poz)
         {
-            return new DateTime((int)(2000 + Veri_Sayisal(Veri, Poz + 2, 1)), (int)(Veri[Poz + 1]), (int)(Veri[Poz]));
+            return new DateTime((int)(2000 + Veri_Sayisal(Veri, Poz + 2, 1)), Veri[Poz + 1], Veri[Poz]);
         }
 
         static public Byte[] Tarihsel_Veri(DateTime Tarih)

@@ -32,7 +32,7 @@ namespace ZenroVia
             UInt32 Number;
             byte ilkByte;
             byte sonByte;
-            byte[] bytes = new byte[4];
+            byte[] bytes;
 
             Number = ((uint)Fac << 16) + Card_Num;
             ilkByte = HID26bit_Parity_Calculate(Number, 12, 23);
@@ -56,7 +56,7 @@ namespace ZenroVia
         /// </summary>
         public void ConvertToHID26bit(UInt32 MIFARE_Card_Num, ref byte HID_Fac, ref UInt16 HID_Card_Num)
         {
-            byte[] bytes = new byte[4];
+            byte[] bytes;
 
             bytes = Global.Baytlari_Bastan_Sona_Ters_Cevir(MIFARE_Card_Num);
             MIFARE_Card_Num = ((uint)bytes[3] << 24) + ((uint)bytes[2] << 16) + ((uint)bytes[1] << 8) + bytes[0];

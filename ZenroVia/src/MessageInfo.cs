@@ -34,10 +34,7 @@ namespace ZenroVia
         /// </summary>
         public Byte[] Encode(Boolean Response_Wait)
         {
-            Byte[] BT = new Byte[0];
-            Byte[] Data = new Byte[0];
-            Global.AddBytes(ref Data, Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
-            FIFOMini B = new FIFOMini(Data);
+            FIFOMini B = new FIFOMini(Global.Sayisal_Veri(Const.PACK_VERSION_1000, 4));
 
             // Response_Wait goes in as a raw byte ahead of the boolean fields; Response passes
             // false.
@@ -68,9 +65,7 @@ namespace ZenroVia
             B.Push_UInt16(Trigger_Info.Reader_Num);
             B.Push_UInt16((UInt16)Trigger_Info.Sound_Type);
 
-            Global.AddBytes(ref BT, B.Buffer);
-
-            return BT;
+            return B.Buffer;
         }
     }
 }

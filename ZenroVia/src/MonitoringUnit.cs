@@ -157,9 +157,7 @@ namespace ZenroVia
 
         public Boolean Response(string Source, int Device_Num, MessageInfo Message_Info)
         {
-            Byte[] BT = new Byte[0];
-            Global.AddBytes(ref BT, Message_Info.Encode(false));
-            return Device_Lib.MonitorSendBytes(FDevice.UniqueId, Source, Device_Num, Command.Cmd_Monitoring_Response, BT);
+            return Device_Lib.MonitorSendBytes(FDevice.UniqueId, Source, Device_Num, Command.Cmd_Monitoring_Response, Message_Info.Encode(false));
         }
 
         private unsafe void Read_Log()
@@ -266,8 +264,7 @@ namespace ZenroVia
 
         public Boolean Connected(string IP_Addr)
         {
-            Boolean boReturn = Device_Lib.MonitoringConnected(FDevice.UniqueId, IP_Addr);
-            return boReturn;
+            return Device_Lib.MonitoringConnected(FDevice.UniqueId, IP_Addr);
         }
     }
 }

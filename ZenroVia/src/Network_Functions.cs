@@ -98,7 +98,6 @@ namespace ZenroVia
         /// </summary>
         public byte[] Encode(ZenroVia.Devices.ReadDeviceIdRec Device_Rec)
         {
-            byte[] Value = new byte[0];
             FIFOMini FIFO = new FIFOMini(null);
             // Domain_Name and File_Path are cut in place to 64 and 256 characters, so calling
             // Encode also changes this object.
@@ -134,8 +133,7 @@ namespace ZenroVia
                 FIFO.Push_UInt16(NTP.Server_Port);
                 FIFO.Push_UInt32(NTP.RequestTime);
             }
-            Global.AddBytes(ref Value, FIFO.Buffer);
-            return Value;
+            return FIFO.Buffer;
         }
 
         /// <summary>

@@ -609,7 +609,7 @@ public class Reader
 			// so Relay1 and Relay3 set give 0x0005.
 			for (i = ARelays.Length - 1; i >= 0; --i)
 			{
-				Result = (ushort)((int)(Result * 2) | Convert.ToUInt16(ARelays[i]) & 1);
+				Result = (ushort)((Result * 2) | Convert.ToUInt16(ARelays[i]) & 1);
 			}
 			return Result;
 		}
@@ -685,7 +685,7 @@ public class Reader
 			// give 0x0012.
 			for (i = AReaders.Length - 1; i >= 0; --i)
 			{
-				Result = (ushort)((int)(Result * 2) | Convert.ToUInt16(AReaders[i]) & 1);
+				Result = (ushort)((Result * 2) | Convert.ToUInt16(AReaders[i]) & 1);
 			}
 			return Result;
 		}

@@ -179,12 +179,12 @@ namespace ZenroVia
             Global.AddBytes(ref d, Global.Sayisal_Veri(Convert.ToByte(FSensorT_Task)));
             Global.AddBytes(ref d, Global.Sayisal_Veri(Convert.ToByte(FSensor1_Task)));
             Global.AddBytes(ref d, Global.Sayisal_Veri(Convert.ToByte(FSensor2_Task)));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensorE_Signal, 1));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensorF_Signal, 1));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensorA_Signal, 1));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensorT_Signal, 1));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensor1_Signal, 1));
-            Global.AddBytes(ref d, Global.Sayisal_Veri((short)(byte)FSensor2_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensorE_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensorF_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensorA_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensorT_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensor1_Signal, 1));
+            Global.AddBytes(ref d, Global.Sayisal_Veri((short)FSensor2_Signal, 1));
 
             return d;
         }

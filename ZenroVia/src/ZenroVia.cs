@@ -84,9 +84,9 @@ static extern byte 			_Checksum_Hesapla( byte[] Value, int Len );
 [DllImport( DLL_NAME, EntryPoint = "Paket_Hazirla", CallingConvention = CallingConvention.StdCall, ExactSpelling = true )]
 static extern void 			_Paket_Hazirla( int Device_Num, Command Cmd, byte[] Data, int Data_Size, ref IntPtr Pack_Data, out int Pack_Data_Size );
 [DllImport( DLL_NAME, EntryPoint = "Send_Bytes", CallingConvention = CallingConvention.StdCall, ExactSpelling = true )]
-static extern bool 			_Send_Bytes( int UniqueId, string Source, int Port, int Device_Num, Command Cmd, byte[] Data, int MaxResponseTime, bool SeparateTheResponseDate );
+static extern bool 			_Send_Bytes( int UniqueId, string Source, int Port, int Device_Num, Command Cmd, byte[] Data, int MaxResponseTime, bool SeparateTheResponseData );
 [DllImport( DLL_NAME, EntryPoint = "Send_Bytes_For_Stop_Process", CallingConvention = CallingConvention.StdCall, ExactSpelling = true )]
-static extern bool 			_Send_Bytes_For_Stop_Process( int UniqueId, string Source, int Port, int Device_Num, Command Cmd, byte[] Data, int Data_Size, int MaxResponseTime, bool SeparateTheResponseDate );
+static extern bool 			_Send_Bytes_For_Stop_Process( int UniqueId, string Source, int Port, int Device_Num, Command Cmd, byte[] Data, int Data_Size, int MaxResponseTime, bool SeparateTheResponseData );
 [DllImport( DLL_NAME, EntryPoint = "ResponseCmd", CallingConvention = CallingConvention.StdCall, ExactSpelling = true )]
 static extern Command 		_ResponseCmd( int UniqueId );
 [DllImport( DLL_NAME, EntryPoint = "ResponseSize", CallingConvention = CallingConvention.StdCall, ExactSpelling = true )]
