@@ -18,15 +18,15 @@ namespace Panel_Demo
         /// </summary>
         private void Read_Time_Code_Click(object sender, EventArgs e)
         {
-            uint Index = 0;
+            uint Count = 0;
             TimeCode Time_Code;
             String TimeCode_S;
 
             Clear_Message();
 
-            if (Dvcs.Read_Time_Code_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Time_Code_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message("  - Zaman Kodu Sayısı....: " + Index.ToString());
+                Show_Message("  - Zaman Kodu Sayısı....: " + Count.ToString());
                 Show_Message("            -------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
                 Show_Message("            | Index | Saat-1                                                                  | Saat-2                                                                  | Saat-3                                                                  | Saat-4                                                                  | Saat-5                                                                  |");
                 Show_Message("            -------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
@@ -34,9 +34,9 @@ namespace Panel_Demo
                 // One TimeCode instance is reused for every index, and each read overwrites it.
                 // Use a fresh instance if entries are ever kept beyond one loop pass.
                 Time_Code = new TimeCode();
-                for (uint i = 0; i < Index; i++)
+                for (uint i = 0; i < Count; i++)
                 {
-                    if (Dvcs.Read_Time_Code(Source, Port, 1, i, Time_Code))
+                    if (Dvcs.Read_Time_Code(Source, Port, Device_Num, i, Time_Code))
                     {
                         TimeCode_S = "";
 
@@ -66,13 +66,13 @@ namespace Panel_Demo
 
         private void Read_Holidays_Count_Click(object sender, EventArgs e)
         {
-            UInt32 Index = 0;
+            UInt32 Count = 0;
 
             Clear_Message();
 
-            if (Dvcs.Read_Holidays_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Holidays_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message(Socket_Info() + " = Tatil günleri sayısı \"" + Index.ToString() + "\"");
+                Show_Message(Socket_Info() + " = Tatil günleri sayısı \"" + Count.ToString() + "\"");
             }
             else
             {
@@ -91,7 +91,7 @@ namespace Panel_Demo
 
             Clear_Message();
 
-            if(Dvcs.Read_Holidays_Count(Source, Port, 1, ref Count))
+            if(Dvcs.Read_Holidays_Count(Source, Port, Device_Num, ref Count))
             {
                 Show_Message("Tatil Günleri Sayısı....: "+ Count.ToString());
                 Show_Message(Global.Sola_Yasla("", 150, '-'));
@@ -103,7 +103,7 @@ namespace Panel_Demo
                 Holiday Holiday=new Holiday();
                 for(uint i=0; i<Count; i++)
                 {
-                    if(Dvcs.Read_Holiday(Source, Port, 1, i, Holiday))
+                    if(Dvcs.Read_Holiday(Source, Port, Device_Num, i, Holiday))
                     {
                         Holidays_String = "|" + Global.Saga_Yasla(i.ToString(), 6, ' ') + " | ";
                         for(int j=0; j<Holiday.Count(); j++)
@@ -125,13 +125,13 @@ namespace Panel_Demo
 
         private void Read_Door_Zone_Count_Click(object sender, EventArgs e)
         {
-            UInt32 Index = 0;
+            UInt32 Count = 0;
 
             Clear_Message();
 
-            if (Dvcs.Read_Door_Zone_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Door_Zone_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message(Socket_Info() + " = Kapı bölgesi sayısı \"" + Index.ToString() + "\"");
+                Show_Message(Socket_Info() + " = Kapı bölgesi sayısı \"" + Count.ToString() + "\"");
             }
             else
             {
@@ -145,10 +145,10 @@ namespace Panel_Demo
         /// </summary>
         private void Read_Door_Zone_Click(object sender, EventArgs e)
         {
-            UInt32 Index = 0;
-            UInt32 Device_Number =0 ;
-            UInt32 Firmware_Version=0 ;
-            UInt32 Model_Type=0 ;
+            UInt32 Count = 0;
+            UInt32 Device_Id =0 ;
+            UInt32 Device_Version=0 ;
+            UInt32 Reader_Count=0 ;
 
             string S;
 
@@ -157,22 +157,22 @@ namespace Panel_Demo
             Clear_Message();
 
             // welcome completion mesajlarından dönen reader name bilgilerini kullanabilmek için @ReadReaders bilgileri çekiliyor...
-            if (Dvcs.Read_Device_Id(Source, Port, 1, ref Device_Number, ref Firmware_Version, ref Model_Type))
-                if (!Dvcs.Read_Readers(Source, Port, 1, Readers))
+            if (Dvcs.Read_Device_Id(Source, Port, Device_Num, ref Device_Id, ref Device_Version, ref Reader_Count))
+                if (!Dvcs.Read_Readers(Source, Port, Device_Num, Readers))
                 {
                     Show_Message("Cihaz bilgileri okunamadı!");
                     return;
                 }
 
-            if (Dvcs.Read_Door_Zone_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Door_Zone_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message("  - Kapı Bölgesi Sayısı....: " + Index.ToString());
+                Show_Message("  - Kapı Bölgesi Sayısı....: " + Count.ToString());
                 Show_Message("");
                 
                 DoorZone DoorZone = new DoorZone();
-                for (uint i = 0; i < Index; i++)
+                for (uint i = 0; i < Count; i++)
                 {
-                    if (Dvcs.Read_Door_Zone(Source, Port, 1, i, DoorZone))
+                    if (Dvcs.Read_Door_Zone(Source, Port, Device_Num, i, DoorZone))
                     {
                         Show_Message("            Kapı Bölgesi Indeksi: " + i.ToString());
                         Show_Message("            ---------------------------------------------------------------------------------------------------");
@@ -226,13 +226,13 @@ namespace Panel_Demo
 
         private void Read_Time_Zone_Count_Click(object sender, EventArgs e)
         {
-            uint Index = 0;
+            uint Count = 0;
 
             Clear_Message();
 
-            if (Dvcs.Read_Time_Zone_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Time_Zone_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message(Socket_Info() + " = Zaman bölgesi sayısı \"" + Index.ToString() + "\"");
+                Show_Message(Socket_Info() + " = Zaman bölgesi sayısı \"" + Count.ToString() + "\"");
             }
             else
             {
@@ -260,7 +260,7 @@ namespace Panel_Demo
             String Time_Zone_Info="";
 
             Clear_Message();
-            if (Dvcs.Read_Time_Zone_Count(Source, Port, 1, ref Count))
+            if (Dvcs.Read_Time_Zone_Count(Source, Port, Device_Num, ref Count))
             {
                 Show_Message("Zaman Bölgesi Sayısı....: " + Count.ToString());
                 Show_Message("-----------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
@@ -270,7 +270,7 @@ namespace Panel_Demo
                 ZenroVia.AccessLib.TimeZone TimeZone=new ZenroVia.AccessLib.TimeZone();
                 for(uint i=0; i<Count; i++)
                 {
-                    if(Dvcs.Read_Time_Zone(Source, Port, 1, i, TimeZone))
+                    if(Dvcs.Read_Time_Zone(Source, Port, Device_Num, i, TimeZone))
                     {
                         // There are eight cells, Monday through Sunday plus holidays. Each is
                         // padded to 34 characters to match the header column width.
@@ -292,13 +292,13 @@ namespace Panel_Demo
 
         private void Read_Access_Group_Count_Click(object sender, EventArgs e)
         {
-            UInt32 Index = 0;
+            UInt32 Count = 0;
 
             Clear_Message();
 
-            if (Dvcs.Read_Access_Group_Count(Source, Port, 1, ref Index))
+            if (Dvcs.Read_Access_Group_Count(Source, Port, Device_Num, ref Count))
             {
-                Show_Message(Socket_Info() + " = Geçiş grubu sayısı \"" + Index.ToString() + "\"");
+                Show_Message(Socket_Info() + " = Geçiş grubu sayısı \"" + Count.ToString() + "\"");
             }
             else
             {
@@ -321,7 +321,7 @@ namespace Panel_Demo
 
             Clear_Message();
 
-            if (Dvcs.Read_Access_Group_Count(Source, Port, 1, ref Count))
+            if (Dvcs.Read_Access_Group_Count(Source, Port, Device_Num, ref Count))
             {
                 Show_Message("Geçiş Grubu Sayısı....: " + Count.ToString());
                 Show_Message("------------------------------------------------------------------------------------------------------------------------------------------------------");
@@ -331,7 +331,7 @@ namespace Panel_Demo
                 AccessGroup AccessGroup = new AccessGroup();
                 for (uint i = 0; i < Count; i++)
                 {
-                    if (Dvcs.Read_Access_Group(Source, Port, 1, i, AccessGroup))
+                    if (Dvcs.Read_Access_Group(Source, Port, Device_Num, i, AccessGroup))
                     {
                         // The index is right-aligned in 5 characters, and the group code and
                         // method are left-aligned to the header widths.
@@ -352,7 +352,7 @@ namespace Panel_Demo
 
         private void Erase_All_Users_Click(object sender, EventArgs e)
         {
-            if (Dvcs.Erase_All_Users(Source, Port, 1))
+            if (Dvcs.Erase_All_Users(Source, Port, Device_Num))
             {
                 MessageBox.Show("Cihaz da ki tüm kullanıcılar silindi.");
             }
@@ -367,7 +367,7 @@ namespace Panel_Demo
         {
             UInt64 Count =0;
 
-            if (Dvcs.Read_User_Count(Source, Port, 1, ref Count))
+            if (Dvcs.Read_User_Count(Source, Port, Device_Num, ref Count))
             {
                 Edit_Users_Count.Text = Count.ToString();
             }
@@ -395,7 +395,7 @@ namespace Panel_Demo
                 User User = new User();
 
                 Users_List.Items.Clear();
-                if (Dvcs.Read_User(Source, Port, 1, 2622205450, User))
+                if (Dvcs.Read_User(Source, Port, Device_Num, 2622205450, User))
                 {
                     ListViewItem_ = Users_List.Items.Add("");
 
@@ -424,7 +424,7 @@ namespace Panel_Demo
                         Relay_Info = Relay_Info.Substring(2);
                     ListViewItem_.SubItems.Add(Relay_Info);
                 }
-                if (Dvcs.Read_User(Source, Port, 1, 2351999754, User))
+                if (Dvcs.Read_User(Source, Port, Device_Num, 2351999754, User))
                 {
                     ListViewItem_ = Users_List.Items.Add("");
 
@@ -497,7 +497,7 @@ namespace Panel_Demo
 
                 Clear_Message();
                 Users_List.Items.Clear();
-                if (Dvcs.Read_Users(Source, Port, 1, Users))
+                if (Dvcs.Read_Users(Source, Port, Device_Num, Users))
                 {
                     // An empty user list is still a successful read. It shows a count of 0 and
                     // then the "not found" message box.
@@ -604,7 +604,7 @@ namespace Panel_Demo
                     User.Access_Group = -1;
                 }
 
-                if (Dvcs.Write_Users(Source, Port, 1, Users, true))
+                if (Dvcs.Write_Users(Source, Port, Device_Num, Users, true))
                     MessageBox.Show("Kullanıcılar cihaza başarı ile yazıldı.");
                 else
                     MessageBox.Show("Kullanıcılar cihaza yazılamadı!");
@@ -634,7 +634,7 @@ namespace Panel_Demo
             User_.Access_Info.Forbidden = true;
 
 
-            if (Dvcs.Users_Forbidden(Source, Port, 1, Users))
+            if (Dvcs.Users_Forbidden(Source, Port, Device_Num, Users))
                 MessageBox.Show("Kullanıcılar silindi!");
             else
                 MessageBox.Show("Hata!");
@@ -657,7 +657,7 @@ namespace Panel_Demo
             User_ = Users.Add(1292337165631872);
             User_.Credit = 50;
 
-            if (Dvcs.Write_Credit_To_Users(Source, Port, 1, Users))
+            if (Dvcs.Write_Credit_To_Users(Source, Port, Device_Num, Users))
                 MessageBox.Show("Kullanıcılara başarı ile kontör yüklendi.");
             else
                 MessageBox.Show("Kullanıcılara kontör yüklenemedi!");
@@ -680,7 +680,7 @@ namespace Panel_Demo
             User_ = Users.Add(2351999754);
             User_.Access_Info.Forbidden = true;
 
-            if (Dvcs.Users_Update_Access_Info(Source, Port, 1, Users))
+            if (Dvcs.Users_Update_Access_Info(Source, Port, Device_Num, Users))
                 MessageBox.Show("Kullanıcıların geçiş durumları güncellendi.");
             else
                 MessageBox.Show("Hata!");
@@ -688,7 +688,7 @@ namespace Panel_Demo
 
         private void Erase_All_Logs_Click(object sender, EventArgs e)
         {
-            if (Dvcs.Erase_All_Logs(Source, Port, 1))
+            if (Dvcs.Erase_All_Logs(Source, Port, Device_Num))
             {
                 MessageBox.Show("Cihaz da ki tüm loglar silindi.");
             }
@@ -703,7 +703,7 @@ namespace Panel_Demo
         {
             UInt64 Count = 0;
 
-            if (Dvcs.Read_Log_Count(Source, Port, 1, ref Count))
+            if (Dvcs.Read_Log_Count(Source, Port, Device_Num, ref Count))
             {
                 Edit_Log_Count.Text = Count.ToString();
             }
@@ -765,7 +765,7 @@ namespace Panel_Demo
                 Logs Logs = new Logs();
 
                 Log_List.Items.Clear();
-                if (Dvcs.Read_Logs(Source, Port, 1, false, Logs, -1, Check_Valid_Log.Checked))
+                if (Dvcs.Read_Logs(Source, Port, Device_Num, false, Logs, -1, Check_Valid_Log.Checked))
                 {
                     Logs_To_List(Logs);
                 }
@@ -789,7 +789,7 @@ namespace Panel_Demo
                 Logs Logs = new Logs();
 
                 Log_List.Items.Clear();
-                if (Dvcs.Read_Logs_Limited(Source, Port, 1, 100, Logs, -1, Check_Valid_Log.Checked))
+                if (Dvcs.Read_Logs_Limited(Source, Port, Device_Num, 100, Logs, -1, Check_Valid_Log.Checked))
                 {
                     Logs_To_List(Logs);
                 }
@@ -813,7 +813,7 @@ namespace Panel_Demo
             // the enum values being consecutive in that order.
             for (RelayDays Relay_Days = RelayDays.Monday; Relay_Days <= RelayDays.Sunday; Relay_Days++)
             {
-                if (Dvcs.Read_Relays(Source, Port, 1, Relay_Days, Relays))
+                if (Dvcs.Read_Relays(Source, Port, Device_Num, Relay_Days, Relays))
                 {
                     Show_Message("Program Day: " + Relay_Days.ToString());
                     Show_Message("|--------------------------------------------|");
@@ -844,7 +844,6 @@ namespace Panel_Demo
             int Hour = 0;
             int Min = 0;
             int Relay_Count = 0;
-            int Relay = 0;
 
             Relays Relays = new Relays();
 
@@ -865,8 +864,6 @@ namespace Panel_Demo
                 // The relay used by each program alternates 1, 2, 1, 2 and so on.
                 if (++Relay_Count > 2)
                     Relay_Count = 1;
-                if (++Relay > 9)
-                    Relay = 1;
 
                 // The end is one minute later than the start; a start at minute 59 ends at minute 0
                 // of the next hour.
@@ -883,7 +880,7 @@ namespace Panel_Demo
             {
                 // Each day is written separately. A failure on one day is reported and the
                 // remaining days are still written.
-                if (Dvcs.Write_Relays(Source, Port, 1, Relay_Days, Relays))
+                if (Dvcs.Write_Relays(Source, Port, Device_Num, Relay_Days, Relays))
                     Show_Message(Relay_Days.ToString() + " gününe ait programlar başarı ile yazıldı.");
                 else
                     Show_Message(Relay_Days.ToString() + " gününe ait programlar cihaza yazılamadı!");
@@ -931,7 +928,7 @@ namespace Panel_Demo
             Readers.Reader8.Access_Forbidden = false;
             Readers.Reader8.WorkGroup.Group_Id = 123;
 
-            if (Dvcs.Write_Readers(Source, Port, 1, Readers))
+            if (Dvcs.Write_Readers(Source, Port, Device_Num, Readers))
                 Show_Message("Okuyucular başarı ile cihaza yazıldı.");
             else
                 Show_Message("Okuyucular cihaza yazılamadı!");

@@ -103,7 +103,7 @@ namespace Panel_Demo
         {
             Clear_Message();
             // Panel number 1 is passed here and to every other panel call in this form.
-            if (Dvcs.Stop_Process(Source, Port, 1))
+            if (Dvcs.Stop_Process(Source, Port, Device_Num))
                 Show_Message(Socket_Info() + " Devam eden tüm işlemler durduruldu.");
             else
                 Show_Message(Socket_Info() + " Stop_Process işlemi başarısız!");
@@ -115,7 +115,7 @@ namespace Panel_Demo
         /// </summary>
         private void Manufacture_Settings_Click(object sender, EventArgs e)
         {
-            if (Dvcs.Manufacture_Settings(Source, Port, 1))
+            if (Dvcs.Manufacture_Settings(Source, Port, Device_Num))
             {
                 Show_Message(Socket_Info() + " Cihaz fabrika ayarlarına döndürüldü.");
             }
@@ -216,7 +216,7 @@ namespace Panel_Demo
 
                 // All six flags are passed as true. Every user in the collection goes in this
                 // single call, so one failure reports all four as not updated.
-                if (Dvcs.Update_Users(Source, Port, 1, users, true, true, true, true, true, true))
+                if (Dvcs.Update_Users(Source, Port, Device_Num, users, true, true, true, true, true, true))
                     MessageBox.Show("Kullanıcılar başarı ile güncellendi.");
                 else
                     MessageBox.Show("Kullanıcılar güncellenemedi!");
@@ -249,7 +249,7 @@ namespace Panel_Demo
                 user.Access_Group = -1;
                 // If the first append fails, the method returns before trying the second user. The
                 // finally block still restores the cursor.
-                if (!Dvcs.User_Append(Source, Port, 1, user))
+                if (!Dvcs.User_Append(Source, Port, Device_Num, user))
                 {
                     MessageBox.Show("Kullanıcılar eklenemedi!");
                     return;
@@ -274,7 +274,7 @@ namespace Panel_Demo
                 user2.Readers.Reader1.Status.Disable = false;
                 user2.Readers.Reader1.Status.Admin = true;
 
-                if (Dvcs.User_Append(Source, Port, 1, user2))
+                if (Dvcs.User_Append(Source, Port, Device_Num, user2))
                     MessageBox.Show("İki kullanıcı başarı ile eklendi.");
                 else
                     MessageBox.Show("Kullanıcılar eklenemedi!");
@@ -292,7 +292,7 @@ namespace Panel_Demo
             uint count;
 
             Clear_Message();
-            if (uint.TryParse(Edit_Rollback_Count.Text, out count) && Dvcs.Log_Rollback(Source, Port, 1, count))
+            if (uint.TryParse(Edit_Rollback_Count.Text, out count) && Dvcs.Log_Rollback(Source, Port, Device_Num, count))
                 MessageBox.Show(Socket_Info() + " = Log tablosu " + count.ToString() + " kayıt geri alındı");
             else
                 Show_Message(Socket_Info() + " Hata: Log tablosu geri alınamadı!");
@@ -307,7 +307,7 @@ namespace Panel_Demo
         private void Write_Access_Groups_Click(object sender, EventArgs e)
         {
             ZenroVia.Devices devices = new ZenroVia.Devices();
-            ZenroVia.AccessLib.TimeCodes timceCodes = new ZenroVia.AccessLib.TimeCodes();
+            ZenroVia.AccessLib.TimeCodes timeCodes = new ZenroVia.AccessLib.TimeCodes();
             ZenroVia.AccessLib.TimeCode timeCode;
             ZenroVia.AccessLib.HolidayGroups holidayGroups = new ZenroVia.AccessLib.HolidayGroups();
             ZenroVia.AccessLib.Holiday holiday;
@@ -317,7 +317,7 @@ namespace Panel_Demo
             ZenroVia.AccessLib.AccessGroups accessGroups = new ZenroVia.AccessLib.AccessGroups();
 
             //Time_Codes
-            timeCode = timceCodes.Add();
+            timeCode = timeCodes.Add();
             timeCode[0].Hour1 = 8;  //08:30-09:00
             timeCode[0].Min1 = 30;
             timeCode[0].Hour2 = 9;
@@ -330,7 +330,7 @@ namespace Panel_Demo
             timeCode[1].Min2 = 30;
             timeCode[1].AccessLimit = 1;
 
-            timeCode = timceCodes.Add();
+            timeCode = timeCodes.Add();
             timeCode[0].Hour1 = 0;  //00:00-24:00
             timeCode[0].Min1 = 0;
             // Hour2 = 24 with Min2 = 0 marks the end of the day, so this window covers the whole
@@ -392,7 +392,7 @@ namespace Panel_Demo
 
             // The fourth table argument is passed as null, and only the other four tables are
             // sent.
-            if (Dvcs.Write_Access_Groups(Source, Port, 1, timceCodes, holidayGroups, null, timeZones, accessGroups))
+            if (Dvcs.Write_Access_Groups(Source, Port, Device_Num, timeCodes, holidayGroups, null, timeZones, accessGroups))
             {
                 Show_Message("Write_Access_Groups Finish Time.: " + DateTime.Now.ToString());
                 Show_Message(Socket_Info() + " = Access grupları cihaza başarı ile eklendi.");
@@ -418,20 +418,20 @@ namespace Panel_Demo
             string sensorMessage;
             // Separator printed above and below the reader table, wide enough to span the full
             // header row.
-            string tmp = "------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------";
+            string separator = "------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------------";
 
             Clear_Message();
 
             // Prints one fixed-width text row per reader configured on panel 1.
-            if (Dvcs.Read_Readers(Source, Port, 1, readers))
+            if (Dvcs.Read_Readers(Source, Port, Device_Num, readers))
             {
                 Show_Message("- Okuyucu Sayısı.......: " + readers.Count().ToString());
 
-                Show_Message(tmp);
+                Show_Message(separator);
                 // The header column widths line up with the pad widths used when each row is built
                 // below. Changing one without the other shifts every later column.
                 Show_Message("| Okuyucu No | Okuyucu Adı                   | Grup Id    | Relays                                                         | Röle Süresi | Led_Ok Süresi | Card_Read_Rate  | Repeated_Card_Duration | Interlock     | Interlock Readers                                                               | Çalışma Modu   | Geçiş Durumu       | Card Byte Direction   | Wiegand_Invert                                                                                                                                                                               | Password Usage     | GDM Kullanımı  | GDM_Duration  | CommonWorking           | Common_Inclusion        | Disable_S1_Msg                   | Kontör Kullanımı            | İki Adam Kuralı           | Led2 Signals   | Led2 Relay Num | Sensör                                                                                                                       | Service_Days                                                | Time Counter Mode | Door Open Remained Duration | No_Daylight_Access_Counting | ");
-                Show_Message(tmp);
+                Show_Message(separator);
                 for (int i = 0; i < readers.Count(); i++)
                 {
                     // Each of the three sensors, Sensor1, Sensor2 and Exit, is shown with its task
@@ -489,7 +489,7 @@ namespace Panel_Demo
 
                     Show_Message(line);
                 }
-                Show_Message(tmp);
+                Show_Message(separator);
             }
             else
                 Show_Message("Okuyucu bilgileri yüklenemedi!");
@@ -502,13 +502,13 @@ namespace Panel_Demo
             // Arguments in order: panel 1, relay 1, true, a relay time of 100 ms and a Led_Ok time
             // of 3000 ms, matching the message text. The second trigger runs even if this one
             // fails.
-            if (Dvcs.Trigger_Relay(Source, Port, 1, 1, true, 100, 3000))
+            if (Dvcs.Trigger_Relay(Source, Port, Device_Num, 1, true, 100, 3000))
                 Show_Message(Socket_Info() + " = 1.Röle tetiklendi.   Röle Süresi: 100 milisaniye,  Led_Ok Süresi: 3 saniye");
             else
                 Show_Message(Socket_Info() + " Hata: 1.Röle tetiklenemedi!");
 
             // Relay 2 uses a 500 ms relay time and a 5000 ms Led_Ok time.
-            if (Dvcs.Trigger_Relay(Source, Port, 1, 2, true, 500, 5000))
+            if (Dvcs.Trigger_Relay(Source, Port, Device_Num, 2, true, 500, 5000))
                 Show_Message(Socket_Info() + " = 2.Röle tetiklendi.   Röle Süresi: 500 milisaniye,  Led_Ok Süresi: 5 saniye");
             else
                 Show_Message(Socket_Info() + " Hata: 2.Röle tetiklenemedi!");
@@ -519,7 +519,7 @@ namespace Panel_Demo
             ZenroVia.SensorSignals sensors = new ZenroVia.SensorSignals();
 
             Clear_Message();
-            if (Dvcs.Read_Sensors(Source, Port, 1, sensors))
+            if (Dvcs.Read_Sensors(Source, Port, Device_Num, sensors))
             {
                 Show_Message(Socket_Info() + " = Sensör Bilgileri");
                 Show_Message("--------------------------------------------------------------");
@@ -560,7 +560,7 @@ namespace Panel_Demo
 
             Clear_Message();
 
-            if (Dvcs.Read_Card_Mask_Value(Source, Port, 1, ref cardMask))
+            if (Dvcs.Read_Card_Mask_Value(Source, Port, Device_Num, ref cardMask))
                 Show_Message(Socket_Info() + " = Kart maskeleme değeri \"0x" + Global.Dec64ToHex(cardMask, 16) + "\"");
             else
                 Show_Message(Socket_Info() + " Hata: Kart maskeleme değeri okunamadı");
@@ -573,7 +573,7 @@ namespace Panel_Demo
             // The value from Empty_Card_Num is written as the mask. When the write succeeds, the
             // read handler runs again to show what the panel now holds.
             ulong cardMask = Dvcs.Empty_Card_Num();
-            if (Dvcs.Write_Card_Mask_Value(Source, Port, 1, cardMask))
+            if (Dvcs.Write_Card_Mask_Value(Source, Port, Device_Num, cardMask))
                 Btn_Read_Card_Mask_Value_Click(null, null);
             else
                 Show_Message(Socket_Info() + " Hata: Kart maskeleme değeri değiştirilemedi!");
@@ -584,7 +584,7 @@ namespace Panel_Demo
             ZenroVia.LocalSensorSettings sensors = new ZenroVia.LocalSensorSettings();
 
             Clear_Message();
-            if (Dvcs.Read_Local_Sensor_Settings(Source, Port, 1, sensors))
+            if (Dvcs.Read_Local_Sensor_Settings(Source, Port, Device_Num, sensors))
             {
                 Show_Message(Socket_Info() + " = Lokal Sensör Ayarları");
                 Show_Message("-----------------------------------------------------------------------------------------------------------------------");
@@ -638,7 +638,7 @@ namespace Panel_Demo
             sensors.Triggered_Relays.Alarm.Relays[11] = true;
             sensors.Triggered_Relays.Alarm.Relay_Duration = 2000;
 
-            if (Dvcs.Write_Local_Sensor_Settings(Source, Port, 1, sensors))
+            if (Dvcs.Write_Local_Sensor_Settings(Source, Port, Device_Num, sensors))
             {
                 // The settings are read back before the success line, so the message area shows
                 // what the panel actually stores.
@@ -654,7 +654,7 @@ namespace Panel_Demo
             bool isDaylightSavingTime = false;
 
             Clear_Message();
-            if (Dvcs.Read_Daylight_Saving_Time(Source, Port, 1, ref isDaylightSavingTime))
+            if (Dvcs.Read_Daylight_Saving_Time(Source, Port, Device_Num, ref isDaylightSavingTime))
             {
                 Show_Message(Socket_Info() + " = " + (isDaylightSavingTime == true ? "Yaz saati uygulaması etkin" : "Yaz saati uygulaması devredışı"));
             }
@@ -669,7 +669,7 @@ namespace Panel_Demo
             bool isDaylightSavingTime = true;
 
             Clear_Message();
-            if (Dvcs.Write_Daylight_Saving_Time(Source, Port, 1, isDaylightSavingTime))
+            if (Dvcs.Write_Daylight_Saving_Time(Source, Port, Device_Num, isDaylightSavingTime))
             {
                 Show_Message(Socket_Info() + " = " + (isDaylightSavingTime == true ? "Yaz saati uygulaması etkinleştirildi" : "Yaz saati uygulaması devredışı bırakıldı"));
             }
@@ -682,7 +682,7 @@ namespace Panel_Demo
             bool isTimeSyncMode = false;
 
             Clear_Message();
-            if (Dvcs.Read_TimeSync_Mode(Source, Port, 1, ref isTimeSyncMode))
+            if (Dvcs.Read_TimeSync_Mode(Source, Port, Device_Num, ref isTimeSyncMode))
             {
                 Show_Message(Socket_Info() + " = " + (isTimeSyncMode == true ? "Saat eşitleme modu etkin" : "Saat eşitleme modu devredışı"));
             }
@@ -696,7 +696,7 @@ namespace Panel_Demo
             bool isTimeSyncMode = true;
 
             Clear_Message();
-            if (Dvcs.Write_TimeSync_Mode(Source, Port, 1, isTimeSyncMode))
+            if (Dvcs.Write_TimeSync_Mode(Source, Port, Device_Num, isTimeSyncMode))
             {
                 Show_Message(Socket_Info() + " = " + (isTimeSyncMode == true ? "Saat eşitleme modu etkinleştirildi" : "Saat eşitleme modu devredışı bırakıldı"));
             }
@@ -708,7 +708,7 @@ namespace Panel_Demo
         {
             Clear_Message(); 
             ZenroVia.AccessZonesLib.GroupAccessZones groupAccessZones = new ZenroVia.AccessZonesLib.GroupAccessZones();
-            if (Dvcs.Read_Group_Access_Zones(Source, Port, 1, groupAccessZones))
+            if (Dvcs.Read_Group_Access_Zones(Source, Port, Device_Num, groupAccessZones))
             {
                 Show_Message("Group Access Zones: " + (groupAccessZones.Enable == true ? " <Enable>" : " <Disable>"));
                 // The zone count comes from the collection itself, so the loop follows however
@@ -736,7 +736,7 @@ namespace Panel_Demo
                 groupAccessZones[i].AccessCount = (uint)i + 10;
             }
 
-            if (Dvcs.Write_Group_Access_Zones(Source, Port, 1, groupAccessZones))
+            if (Dvcs.Write_Group_Access_Zones(Source, Port, Device_Num, groupAccessZones))
                 Show_Message(Socket_Info() + " Grup erişim bölgeleri cihaza başarıyla yazıldı.");
             else
                 Show_Message(Socket_Info() + " Hata: Grup erişim bölgeleri yazılamadı!");
@@ -744,11 +744,9 @@ namespace Panel_Demo
 
         private void Read_Ethernet_Read_Card_Mode_Click(object sender, EventArgs e)
         {
-            bool isRead = true;
-
             Clear_Message();
             bool isReadMode;
-            if (Dvcs.Read_Ethernet_Read_Card_Mode(Source, Port, 1, out isReadMode))
+            if (Dvcs.Read_Ethernet_Read_Card_Mode(Source, Port, Device_Num, out isReadMode))
             {
                 // A switch on a bool covers both cases, so exactly one message is printed.
                 switch (isReadMode)

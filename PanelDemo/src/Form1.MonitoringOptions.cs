@@ -86,9 +86,9 @@ namespace Panel_Demo
             }
             Log_To_List(Log); // Monitör 
 
-            // Only events whose Log_Event is 0 are answered with a screen message and relay
+            // Only AccessSuccessful events are answered with a screen message and relay
             // trigger. Every other event is listed on the monitor and gets no response.
-            if (Log.Log_Event == 0)
+            if (Log.Log_Event == LogLib.LogEvent.AccessSuccessful)
             {
                 MessageInfo Msg_Info = new MessageInfo();
 
