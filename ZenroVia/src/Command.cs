@@ -162,9 +162,6 @@ namespace ZenroVia
         Cmd_Loglari_Oku, // = 153;
         Cmd_Loglari_Oku_Client, //= 154;
         Cmd_Log_Rollback, // = 155;
-        /// <summary>
-        /// The P prefix is odd but this member still takes the next value, 156.
-        /// </summary>
         PCmd_Log_Rollforward, // = 156;
 
         /// <summary>

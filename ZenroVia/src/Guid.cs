@@ -3,8 +3,7 @@ using System;
 namespace ZenroVia
 {
     /// <summary>
-    /// Each constant fixes the identifier of one kind of settings record, so it must stay unchanged
-    /// once records carrying it exist; the values must also stay distinct.
+    /// The COM class identifiers of the library's classes, the values their Guid attributes carry.
     /// </summary>
     public class Guid
     {
@@ -13,55 +12,32 @@ namespace ZenroVia
 
         //TerminalDevice
         public const string GUID_ReadDeviceIdRec = "01255C8C-7B0A-4412-A436-01E584C61E57";
-        /// <summary>
-        /// Device options record, kept apart from the device id record above it.
-        /// </summary>
         public const string GUID_DeviceOptions = "136F73AC-A92D-45FB-8857-EE0045064AFA";
         public const string GUID_HIDFormat =  "4D0302A5-F721-456F-99F9-B3280DC6A588";
         public const string GUID_Response = "3D478D0A-9574-4721-856E-9E9C4DA99DDB";
-        /// <summary>
-        /// GDM keeps its name as it stands here.
-        /// </summary>
         public const string GUID_GDM = "62588446-B700-40EB-AFA9-2C5529797C64";
         public const string GUID_ServiceDays = "C4C6333A-5F91-4328-BD7D-4D60A51105FA";
 
         //Readers
         public const string GUID_ReaderSensor = "36D1A7D5-3406-477A-9717-76A6558CCEA1";
-        /// <summary>
-        /// Plural names mark the collection record and singular names mark one item, so the two
-        /// identifiers must not be swapped.
-        /// </summary>
         public const string GUID_ReaderSensors = "DCFFF1E2-6D03-4E37-8717-660100AFD55C";
         public const string GUID_Reader = "B486828D-1959-4E0D-9665-2954B04B34B4";
         public const string GUID_Readers = "C13CE004-A39D-4CC2-B003-21428F637984";
-        /// <summary>
-        /// Relays attached to a reader, as opposed to the library-wide relay records below.
-        /// </summary>
         public const string GUID_Reader_Relays = "6750D2CD-B7E2-497E-A1F0-3182BC3270DC";
         public const string GUID_Reader_InterlockReaders = "A6A0BAF8-9C06-4E1F-9361-3274F54AB76D";
         public const string GUID_Reader_WorkGroup = "B72313F9-8E89-461E-8482-3F0DE48C891F";
         public const string GUID_ReaderRelayDuration = "8F1CD418-F833-4C0E-9F4A-AB77C3036BCB";
-        /// <summary>
-        /// The Wiegand invert setting gets a record of its own.
-        /// </summary>
         public const string GUID_WiegandInvert = "D8C3D914-145A-48A0-8756-AF825FA866CC";
         public const string GUID_FindDeviceInfo = "6E96D754-5931-4E08-AF03-38B71B646C5F";
 
         //Broadcasting
         public const string GUID_Broadcast = "17D5925B-F503-4AC1-8414-AB0499A3CCA2";
-        /// <summary>
-        /// Broadcast records come in device, collection and management forms, each with its own
-        /// identifier.
-        /// </summary>
         public const string GUID_BroadcastDevice = "9080A2C5-F27D-4C1C-822E-D1A4D142F03B";
         public const string GUID_BroadcastDevices = "36CC605B-ABE1-4C24-BCFF-A7065B693B77";
         public const string GUID_BroadcastManagement = "C48C7C1F-C3E5-4C3C-8DC2-FDC352824220";
 
         //Monitoring
         public const string GUID_MonitorLog = "C0F57648-1CE7-43FF-9D24-CBD5AE39B559";
-        /// <summary>
-        /// Monitor logs are a separate record from the log library records below.
-        /// </summary>
         public const string GUID_MonitorLogs = "91F65E26-CC06-44CF-B36B-E9C6E148D80A";
         public const string GUID_Monitoring = "1EA4C91B-A0DC-4510-B286-0BE99085372B";
         public const string GUID_MonitoringConnectionDeviceList = "EE554601-292A-4656-A9C4-949A4004EAD2";
@@ -72,17 +48,11 @@ namespace ZenroVia
 
         //LocalSensor
         public const string GUID_LocalSensorRelay = "FA96A2A9-9971-42E0-B35E-DFA61C0CA1BA";
-        /// <summary>
-        /// Local sensor relays and local sensor settings are separate records.
-        /// </summary>
         public const string GUID_LocalSensorRelays = "3AE43026-6BE3-4740-8E13-CB0EC9E8D6E9";
         public const string GUID_LocalSensorSettings = "6F1DFD70-90E2-417A-AB37-3A3FD38D898A";
 
         //Network ntp
         public const string GUID_NTPInfo = "A83E0C7D-E520-4726-A092-7B2A033BAF11";
-        /// <summary>
-        /// NTP info and network settings are separate records.
-        /// </summary>
         public const string GUID_NetworkSettings = "0D9138BF-9F79-459E-B316-1F3F20A4CBAF";
 
         //FIFO Mini
@@ -90,45 +60,28 @@ namespace ZenroVia
 
         //TFT
         public const string GUID_TFTIconInfo = "845BC872-52E0-4D85-BE9D-419E341DD11A";
-        /// <summary>
-        /// TFT text, trigger and message records sit beside the TFT icon record.
-        /// </summary>
         public const string GUID_TFTTextInfo = "95E3FAB9-0C29-4AF6-B444-C5C26558D565";
         public const string GUID_TriggerInfo = "9C0DDDB1-2B80-45FF-B3A6-7FFE1FBBC271";
         public const string GUID_MessageInfo = "C32841BC-F18C-4F1F-942D-5D3D22E5CCBE";
 
         //AccessZones Library
         public const string GUID_AccessZonesLib = "69D15EC9-9BC4-4B08-A3C3-67ECA9EF9E09";
-        /// <summary>
-        /// The group access zone records have their own identifiers, apart from the zone library
-        /// record.
-        /// </summary>
         public const string GUID_GroupAccessZone = "0A142984-2E0B-42CA-A77B-C42BD4C9A300";
         public const string GUID_GroupAccessZones = "AB891B6A-FBE8-4BE7-94A1-62AAEA804D64";
 
         //Log Library
         public const string GUID_LogLib = "934A713A-0100-4558-8AF6-C2FFE64C912A";
-        /// <summary>
-        /// Log library records follow the same item and collection pattern.
-        /// </summary>
         public const string GUID_Log = "D800A023-9DB4-42B6-968E-9F8D6829E8A9";
         public const string GUID_LogEventOptions = "0D56067A-A696-431F-B8DE-E1147B25528F";
         public const string GUID_Logs = "9AD1E726-D056-42E9-BC84-5CE1C2D9EFA3";
 
         //Relays Library
         public const string GUID_RelayLib = "E6880DD7-ED95-40F8-AFCE-D628CFA98CDB";
-        /// <summary>
-        /// Relay control commands are distinct from the relay collection record.
-        /// </summary>
         public const string GUID_RelayControl = "1C69B24E-3E42-496A-862C-61418C8AF649";
         public const string GUID_Relays = "B5BD5747-E8AE-406B-820C-1AE3F62CF4B4";
 
         //Access Library
         public const string GUID_AccessLib = "F8F3BFBE-3EDE-4731-98FD-96E7019C4A86";
-        /// <summary>
-        /// The hour zone identifier is the only entry with trailing whitespace, which has no
-        /// effect.
-        /// </summary>
         public const string GUID_HourZone = "98441A72-DFE2-4FC7-8DF0-FF6B04FB9E2E"; 
         public const string GUID_TimeCode = "3D80C069-8622-4C26-A0DB-2B1198091865";
         public const string GUID_TimeCodes = "A351384F-70A3-4545-A78A-D7B4995ACD23";
@@ -146,19 +99,12 @@ namespace ZenroVia
         public const string GUID_HourPeriod = "F4B740DC-FF03-4C66-9216-A17E8EDDAA4D";
         public const string GUID_HourPeriods = "122FA6B7-4D9B-4DE8-92FE-BD0090C80720";
 
-        /// <summary>
-        /// The second access group set is a separate pair of records, so entries with and without
-        /// the "2" must not be mixed up.
-        /// </summary>
         public const string GUID_AccessTimeCode = "E154C52D-F9BE-467E-A6F4-FD4CB54560ED";
         public const string GUID_AccessGroup2 = "1F3F6661-C6BF-424F-97E9-5038202EFEA6";
         public const string GUID_AccessGroups2 = "2D162B68-3A7D-4916-AE70-A78D525F33A4";
 
         //UserLib
         public const string GUID_UserLib = "588482FE-0367-43E2-A8AA-A8B51627D41C";
-        /// <summary>
-        /// User-related records in the user library.
-        /// </summary>
         public const string GUID_User = "84BF130F-29F0-4822-9681-A3FB696C10BC";
         public const string GUID_Users = "3A151C77-9AE1-4FAB-A995-8E0BF137B090";
         public const string GUID_UserRelays = "604148D9-5C78-4F59-9CF6-DEEBFBDF9688";
@@ -167,9 +113,6 @@ namespace ZenroVia
         public const string GUID_UserTimeZones = "5717C74A-69FC-4738-B625-168A735AC4E7";
         public const string GUID_UserReader = "997AB16D-85AB-4783-B237-B743C23EE7FE";
         public const string GUID_UserReaders = "343C2E55-D32C-435C-AF89-3011EF3F37F3";
-        /// <summary>
-        /// Daily access count and access days are tracked per user.
-        /// </summary>
         public const string GUID_DailyAccessNumber = "F0810CF5-5FF4-45EF-9792-DAA6776C5D63";
         public const string GUID_AccessDays = "F1392CC0-A6B2-40CB-BF09-B9D71F010A23";
         public const string GUID_UserReaderStatus = "8F97463D-0472-4A22-9AB5-69A5112C2C2D";

@@ -39,8 +39,7 @@ public Command Get_Cmd(int UniqueId)
 }
 
 /// <summary>
-/// Same as the static AResponse, exposed as an instance method, presumably for the COM dual
-/// interface declared on this class.
+/// Same as the static AResponse, exposed as an instance method.
 /// </summary>
 public unsafe byte[] Get_Response(int UniqueId)
 {
