@@ -17,7 +17,7 @@ namespace ZenroVia.Tests
         private const string Source = PanelFixture.Address;
 
         [Fact]
-        public void J01_the_Panel_Demo_starts_and_talks_to_the_address_typed_in()
+        public void the_Panel_Demo_starts_and_talks_to_the_address_typed_in()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(null))
@@ -33,7 +33,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J02_the_panel_is_found_and_its_identity_read_and_changed()
+        public void the_panel_is_found_and_its_identity_read_and_changed()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (PanelFixture Other = new PanelFixture(2, null))
@@ -76,7 +76,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J03_panel_settings_are_written_and_read_back()
+        public void panel_settings_are_written_and_read_back()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -144,7 +144,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J04_the_panel_clock_is_set_from_the_PC()
+        public void the_panel_clock_is_set_from_the_PC()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -167,7 +167,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J05_relays_alarm_and_sensors_are_driven_and_programmed()
+        public void relays_alarm_and_sensors_are_driven_and_programmed()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -216,7 +216,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J06_readers_are_written_and_read_back()
+        public void readers_are_written_and_read_back()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -241,7 +241,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J07_access_rules_are_written_read_and_erased()
+        public void access_rules_are_written_read_and_erased()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -278,7 +278,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J08_users_are_written_changed_read_and_erased()
+        public void users_are_written_changed_read_and_erased()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -344,7 +344,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J09_swipes_are_logged_read_rolled_back_and_erased()
+        public void swipes_are_logged_read_rolled_back_and_erased()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -391,7 +391,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J10_the_password_is_changed_only_by_who_knows_it()
+        public void the_password_is_changed_only_by_who_knows_it()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -408,7 +408,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J11_swipes_reach_the_online_Panel_Demo_which_answers_accepted_cards()
+        public void swipes_reach_the_online_Panel_Demo_which_answers_accepted_cards()
         {
             int Monitor_Port = PanelFixture.Free_Port();
             using (PanelFixture Panel = new PanelFixture(1, new IPEndPoint(IPAddress.Loopback, Monitor_Port)))
@@ -481,7 +481,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J12_discovery_finds_each_panel_on_its_port()
+        public void discovery_finds_each_panel_on_its_port()
         {
             using (PanelFixture First = new PanelFixture())
             using (PanelFixture Second = new PanelFixture(2, null))
@@ -502,7 +502,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J13_the_HID_tab_converts_a_card_to_MIFARE_and_back()
+        public void the_HID_tab_converts_a_card_to_MIFARE_and_back()
         {
             using (DemoForm Demo = new DemoForm())
             {
@@ -520,7 +520,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J14_a_call_in_flight_is_stopped_and_the_session_reset()
+        public void a_call_in_flight_is_stopped_and_the_session_reset()
         {
             using (PanelFixture Panel = new PanelFixture())
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
@@ -562,7 +562,7 @@ namespace ZenroVia.Tests
         }
 
         [Fact]
-        public void J15_library_helpers()
+        public void library_helpers()
         {
             Assert.Equal(0x20191002u, Devices.Get_Pack_Version(0x20191002));
             Assert.Equal(0u, Devices.Get_Pack_Version(0x20190FFF));
