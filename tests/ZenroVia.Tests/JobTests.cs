@@ -15,6 +15,7 @@ namespace ZenroVia.Tests
     public class JobTests
     {
         private const string Source = PanelFixture.Address;
+        private const int Device_Num = PanelFixture.Device_Num;
 
         [Fact]
         public void the_Panel_Demo_starts_and_talks_to_the_address_typed_in()
@@ -84,12 +85,12 @@ namespace ZenroVia.Tests
                 Devices Device = new Devices();
                 int Port = Panel.Port;
                 // Settings whose button writes the panel's default get another value first.
-                Assert.True(Device.Write_Presentation_Card(Source, Port, 1, 0x1234));
-                Assert.True(Device.Write_Deleting_Card(Source, Port, 1, 0x5678));
-                Assert.True(Device.Write_Card_Mask_Value(Source, Port, 1, 0xFFFF));
-                Assert.True(Device.Write_Ethernet_Read_Card_Mode(Source, Port, 1, true));
-                Assert.True(Device.Write_Language(Source, Port, 1, Devices.DeviceLanguage.langEN));
-                Assert.True(Device.Write_Crypto_Comm(Source, Port, 1, true));
+                Assert.True(Device.Write_Presentation_Card(Source, Port, Device_Num, 0x1234));
+                Assert.True(Device.Write_Deleting_Card(Source, Port, Device_Num, 0x5678));
+                Assert.True(Device.Write_Card_Mask_Value(Source, Port, Device_Num, 0xFFFF));
+                Assert.True(Device.Write_Ethernet_Read_Card_Mode(Source, Port, Device_Num, true));
+                Assert.True(Device.Write_Language(Source, Port, Device_Num, Devices.DeviceLanguage.langEN));
+                Assert.True(Device.Write_Crypto_Comm(Source, Port, Device_Num, true));
 
                 string[][] Pairs =
                 {
@@ -124,7 +125,7 @@ namespace ZenroVia.Tests
 
                 Devices.DeviceOptions Options = new Devices.DeviceOptions();
                 Options.Daylight_Saving_Time = true;
-                Assert.True(Device.Write_Device_Options(Source, Port, 1, Options));
+                Assert.True(Device.Write_Device_Options(Source, Port, Device_Num, Options));
                 Demo.Click("Write_Device_Options");
                 Shown = Demo.Click("Read_Device_Options");
                 Assert.Contains("Access_Control        : True", Shown);
@@ -132,13 +133,13 @@ namespace ZenroVia.Tests
 
                 byte[] Key = { 9, 9, 9, 9, 9, 9 };
                 Assert.Contains("Yeni Key: 000000000000", Demo.Click("Write_Default_Key"));
-                Assert.True(Device.Read_Default_Key(Source, Port, 1, ref Key));
+                Assert.True(Device.Read_Default_Key(Source, Port, Device_Num, ref Key));
                 Assert.Equal(new byte[6], Key);
 
                 LogLib.LogEventOptions Events = new LogLib.LogEventOptions(), Events_Back = new LogLib.LogEventOptions();
                 Events.Decode(0x0123456789ABCDEF);
-                Assert.True(Device.Write_Log_Event_Options(Source, Port, 1, Events));
-                Assert.True(Device.Read_Log_Event_Options(Source, Port, 1, Events_Back));
+                Assert.True(Device.Write_Log_Event_Options(Source, Port, Device_Num, Events));
+                Assert.True(Device.Read_Log_Event_Options(Source, Port, Device_Num, Events_Back));
                 Assert.Equal(0x0123456789ABCDEFUL, Events_Back.Encode());
             }
         }
@@ -150,8 +151,8 @@ namespace ZenroVia.Tests
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
             {
                 Devices Device = new Devices();
-                Assert.True(Device.Write_Date(Source, Panel.Port, 1, new DateTime(2031, 7, 19)));
-                Assert.True(Device.Write_Time(Source, Panel.Port, 1, new DateTime(2000, 1, 1, 3, 4, 5)));
+                Assert.True(Device.Write_Date(Source, Panel.Port, Device_Num, new DateTime(2031, 7, 19)));
+                Assert.True(Device.Write_Time(Source, Panel.Port, Device_Num, new DateTime(2000, 1, 1, 3, 4, 5)));
                 Assert.Contains("Cihaz Tarihi \"" + new DateTime(2031, 7, 19).ToShortDateString() + "\"", Demo.Click("Read_Date"));
                 Assert.Contains("Cihaz Saati \"" + new DateTime(2000, 1, 1, 3, 4, 5).ToShortTimeString() + "\"", Demo.Click("Read_Time"));
 
@@ -200,7 +201,7 @@ namespace ZenroVia.Tests
                 Assert.Contains("Monday gününe ait programlar başarı ile yazıldı.", Shown);
                 Assert.Contains("Sunday gününe ait programlar başarı ile yazıldı.", Shown);
                 RelayLib.Relays Relays = new RelayLib.Relays();
-                Assert.True(Device.Read_Relays(Source, Panel.Port, 1, RelayLib.RelayDays.Sunday, Relays));
+                Assert.True(Device.Read_Relays(Source, Panel.Port, Device_Num, RelayLib.RelayDays.Sunday, Relays));
                 Assert.Equal(100, Relays.Count());
                 Assert.Equal(new[] { 0, 1, 0, 2, 1 }, new[] { Relays[0].Hour1, Relays[0].Min1, Relays[0].Hour2, Relays[0].Min2, Relays[0].Relay });
                 Assert.Equal(new[] { 0, 59, 1, 0, 1 }, new[] { Relays[58].Hour1, Relays[58].Min1, Relays[58].Hour2, Relays[58].Min2, Relays[58].Relay });
@@ -223,7 +224,7 @@ namespace ZenroVia.Tests
             {
                 Readers Back = new Readers();
                 Assert.Contains("Okuyucular başarı ile cihaza yazıldı.", Demo.Click("Write_Readers"));
-                Assert.True(new Devices().Read_Readers(Source, Panel.Port, 1, Back));
+                Assert.True(new Devices().Read_Readers(Source, Panel.Port, Device_Num, Back));
                 Assert.Equal("Garaj Giriş Kapısı", Back.Reader1.Name);
                 Assert.Equal("Garaj Çıkış Kapısı", Back.Reader2.Name);
                 Assert.Equal(new uint[] { 10000, 5000, 456, 123, 2000, 5000 }, new[]
@@ -288,8 +289,8 @@ namespace ZenroVia.Tests
                 UserLib.Users Users = PanelRuleTests.Sample_Users(), Change = new UserLib.Users();
                 UserLib.User Read = new UserLib.User();
 
-                Assert.False(Device.Write_Users(Source, Port, 1, new UserLib.Users(), true));
-                Assert.True(Device.Write_Users(Source, Port, 1, Users, true));
+                Assert.False(Device.Write_Users(Source, Port, Device_Num, new UserLib.Users(), true));
+                Assert.True(Device.Write_Users(Source, Port, Device_Num, Users, true));
                 Demo.Click("Read_User_Count");
                 Assert.Equal("3", Demo.Text("Edit_Users_Count"));
                 Demo.Click("Read_User");
@@ -301,43 +302,43 @@ namespace ZenroVia.Tests
 
                 Users[0].Password = 4321;
                 Users[1].Readers.Reader1.Time_Limit = 10;
-                Assert.True(Device.Update_Users(Source, Port, 1, Users, true, true, true, true, true, true));
-                Assert.True(Device.Read_User(Source, Port, 1, 0x8C30AB0AUL, Read));
+                Assert.True(Device.Update_Users(Source, Port, Device_Num, Users, true, true, true, true, true, true));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x8C30AB0AUL, Read));
                 Assert.Equal(4321UL, Read.Password);
-                Assert.True(Device.Read_User(Source, Port, 1, 0x9C4BAE0AUL, Read));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x9C4BAE0AUL, Read));
                 Assert.Equal(10, Read.Readers.Reader1.Time_Limit);
 
                 UserLib.User Appended = new UserLib.User();
                 Appended.Set_Card_Info(0x0004975FB1B00180UL);
                 Appended.Access_Info.Forbidden = true;
-                Assert.True(Device.User_Append(Source, Port, 1, Appended));
-                Assert.True(Device.Read_User(Source, Port, 1, 0x0004975FB1B00180UL, Read));
+                Assert.True(Device.User_Append(Source, Port, Device_Num, Appended));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x0004975FB1B00180UL, Read));
                 Assert.True(Read.Access_Info.Forbidden);
 
                 Change.Add(0x0004975FB1B00180UL).Access_Info.Forbidden = false;
                 Change.Add(0x8C30AB0AUL).Access_Info.Forbidden = true;
-                Assert.True(Device.Users_Update_Access_Info(Source, Port, 1, Change));
-                Assert.True(Device.Read_User(Source, Port, 1, 0x0004975FB1B00180UL, Read));
+                Assert.True(Device.Users_Update_Access_Info(Source, Port, Device_Num, Change));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x0004975FB1B00180UL, Read));
                 Assert.False(Read.Access_Info.Forbidden);
-                Assert.True(Device.Read_User(Source, Port, 1, 0x8C30AB0AUL, Read));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x8C30AB0AUL, Read));
                 Assert.True(Read.Access_Info.Forbidden);
 
                 Change.Clear();
                 Change.Add(0x8C30AB0AUL).Credit = 100;
                 Change.Add(0x9C4BAE0AUL).Credit = unchecked((int)Change[0].NoCreditUsage);
-                Assert.True(Device.Write_Credit_To_Users(Source, Port, 1, Change));
-                Assert.True(Device.Read_User(Source, Port, 1, 0x8C30AB0AUL, Read));
+                Assert.True(Device.Write_Credit_To_Users(Source, Port, Device_Num, Change));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x8C30AB0AUL, Read));
                 Assert.Equal(100, Read.Credit);
-                Assert.True(Device.Read_User(Source, Port, 1, 0x9C4BAE0AUL, Read));
+                Assert.True(Device.Read_User(Source, Port, Device_Num, 0x9C4BAE0AUL, Read));
                 Assert.Equal(-1, Read.Credit);
 
-                Assert.True(Device.Users_Forbidden(Source, Port, 1, Change));
-                Assert.False(Device.Read_User(Source, Port, 1, 0x8C30AB0AUL, Read));
+                Assert.True(Device.Users_Forbidden(Source, Port, Device_Num, Change));
+                Assert.False(Device.Read_User(Source, Port, Device_Num, 0x8C30AB0AUL, Read));
                 UserLib.Users Left = new UserLib.Users();
-                Assert.True(Device.Read_Users(Source, Port, 1, Left));
+                Assert.True(Device.Read_Users(Source, Port, Device_Num, Left));
                 Assert.Equal(new[] { 0xCCD8AE0A3654UL, 0x0004975FB1B00180UL }, Enumerable.Range(0, Left.Count()).Select(i => Left[i].Card_Info));
 
-                Assert.True(Device.Erase_All_Users(Source, Port, 1));
+                Assert.True(Device.Erase_All_Users(Source, Port, Device_Num));
                 Demo.Click("Read_User_Count");
                 Assert.Equal("0", Demo.Text("Edit_Users_Count"));
             }
@@ -354,7 +355,7 @@ namespace ZenroVia.Tests
                 UserLib.Users Users = new UserLib.Users();
                 Users.Add(0x1001).Registration_Number = 4242;
                 Users.Add(0x1002).Access_Info.Forbidden = true;
-                Assert.True(Device.Write_Users(Source, Port, 1, Users, true));
+                Assert.True(Device.Write_Users(Source, Port, Device_Num, Users, true));
                 DateTime Start = DateTime.Now.AddSeconds(-1);
                 Panel.Panel.Swipe(3, 0x1001, 0);
                 Panel.Panel.Swipe(1, 0x1002, 0);
@@ -372,19 +373,19 @@ namespace ZenroVia.Tests
                 Assert.EndsWith(";AccessSuccessful", Rows[2]);
 
                 LogLib.Logs Logs = new LogLib.Logs();
-                Assert.True(Device.Read_Logs(Source, Port, 1, false, Logs));
+                Assert.True(Device.Read_Logs(Source, Port, Device_Num, false, Logs));
                 Assert.InRange(Logs[0].Time, Start, DateTime.Now);
 
                 Demo.Click("Read_Logs_Limited");
                 Assert.Equal(3, Demo.Rows("Log_List").Length);
                 Demo.Click("Read_Logs_Limited");
                 Assert.Empty(Demo.Rows("Log_List"));
-                Assert.True(Device.Log_Rollback(Source, Port, 1, 2));
-                Assert.True(Device.Log_Rollforward(Source, Port, 1, 1));
+                Assert.True(Device.Log_Rollback(Source, Port, Device_Num, 2));
+                Assert.True(Device.Log_Rollforward(Source, Port, Device_Num, 1));
                 Demo.Click("Read_Logs_Limited");
                 Assert.Single(Demo.Rows("Log_List"));
 
-                Assert.True(Device.Erase_All_Logs(Source, Port, 1));
+                Assert.True(Device.Erase_All_Logs(Source, Port, Device_Num));
                 Demo.Click("Read_Log_Count");
                 Assert.Equal("0", Demo.Text("Edit_Log_Count"));
             }
@@ -397,12 +398,12 @@ namespace ZenroVia.Tests
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
             {
                 Assert.Contains("Cihazın yeni şifresi \"\"", Demo.Click("Change_Password"));
-                Assert.True(new Devices().Change_Password(Source, Panel.Port, 1, "", "s3cret"));
-                Assert.False(new Devices().Change_Password(Source, Panel.Port, 1, "", "other"));
+                Assert.True(new Devices().Change_Password(Source, Panel.Port, Device_Num, "", "s3cret"));
+                Assert.False(new Devices().Change_Password(Source, Panel.Port, Device_Num, "", "other"));
                 Assert.Contains("Hata: Cihaz şifresi değiştirilemedi!", Demo.Click("Change_Password"));
 
                 Devices Owner = new Devices("s3cret");
-                Assert.True(Owner.Change_Password(Source, Panel.Port, 1, "s3cret", ""));
+                Assert.True(Owner.Change_Password(Source, Panel.Port, Device_Num, "s3cret", ""));
                 Assert.Contains("Cihazın yeni şifresi \"\"", Demo.Click("Change_Password"));
             }
         }
@@ -411,12 +412,12 @@ namespace ZenroVia.Tests
         public void swipes_reach_the_online_Panel_Demo_which_answers_accepted_cards()
         {
             int Monitor_Port = PanelFixture.Free_Port();
-            using (PanelFixture Panel = new PanelFixture(1, new IPEndPoint(IPAddress.Loopback, Monitor_Port)))
+            using (PanelFixture Panel = new PanelFixture(Device_Num, new IPEndPoint(IPAddress.Loopback, Monitor_Port)))
             using (DemoForm Demo = new DemoForm(Source, Panel.Port))
             {
                 UserLib.Users Users = new UserLib.Users();
                 Users.Add(0x8C30AB0AUL);
-                Assert.True(new Devices().Write_Users(Source, Panel.Port, 1, Users, true));
+                Assert.True(new Devices().Write_Users(Source, Panel.Port, Device_Num, Users, true));
 
                 Demo.Type("Device_Port", Monitor_Port.ToString());
                 Demo.Click("Online");
@@ -467,9 +468,9 @@ namespace ZenroVia.Tests
                     for (int i = 0; i < 50 && Heard == null; i++)
                         Thread.Sleep(100);
                     Assert.Equal(3, Heard.Reader);
-                    Assert.True(Monitor.CloseRelay(Source, 1, 2));
-                    Assert.True(Monitor.Sound(Source, 1, 3, SoundType.CardError));
-                    Assert.False(Monitor.Sound("127.0.0.2", 1, 3, SoundType.CardError));
+                    Assert.True(Monitor.CloseRelay(Source, Device_Num, 2));
+                    Assert.True(Monitor.Sound(Source, Device_Num, 3, SoundType.CardError));
+                    Assert.False(Monitor.Sound("127.0.0.2", Device_Num, 3, SoundType.CardError));
                     Thread.Sleep(300);
                 }
                 finally
@@ -489,7 +490,7 @@ namespace ZenroVia.Tests
             {
                 foreach (PanelFixture Panel in new[] { First, Second })
                 {
-                    int Number = Panel == First ? 1 : 2;
+                    int Number = Panel == First ? Device_Num : 2;
                     Demo.Type("Device_Port", Panel.Port.ToString());
                     Demo.Click("Btn_Broadcast");
                     Assert.Equal(new[] { "1;127.0.0.1;" + Panel.Port + ";0xB8C745DE;" + Number + ";PanelDevice" }, Demo.Rows("Device_List"));
@@ -544,7 +545,7 @@ namespace ZenroVia.Tests
                 bool Answered = true;
                 Device.SetTimeOut(2000, 10000);
                 Assert.Equal(10000, Const.CONNECTION_TIMEOUT);
-                Thread Call = new Thread(() => Answered = Device.Read_Device_Id(Source, Port, 1, ref Id, ref Version, ref Readers));
+                Thread Call = new Thread(() => Answered = Device.Read_Device_Id(Source, Port, Device_Num, ref Id, ref Version, ref Readers));
                 Call.Start();
                 for (int i = 0; i < 50 && !Device.isBusy(Device.UniqueId); i++)
                     Thread.Sleep(20);
