@@ -731,11 +731,9 @@ int Broadcast(int id, const char *src, int port, uint8_t op)
 			ssize_t r = recv(fd, dgram, 65536, 0);
 			if (r <= 0 || frame_check(dgram, (size_t)r, &f) || f.n < 8)
 				continue;             /* not a reply (e.g. our own request looped back) */
-			uint8_t len[4];
-			memcpy(len, &f.n, 4);
 			pthread_mutex_lock(&g_lock);
 			if (!buf_reserve(&s->bq, s->bq.len + 4 + f.n)) {
-				buf_add(&s->bq, len, 4);
+				buf_add(&s->bq, &f.n, 4);
 				buf_add(&s->bq, f.payload, f.n);
 				s->bq_n++;
 				found++;
