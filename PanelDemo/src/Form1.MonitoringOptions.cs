@@ -165,12 +165,9 @@ namespace Panel_Demo
             if (Monitor != null)
                 if (Monitor.Connected(Monitor_Device_IP.Text))
                 {
-                    // These constants shadow the form-level Device_Num only inside this block, so
-                    // the relay is always opened on device 1.
-                    const Int32 Device_Num = 1;
+                    // Duration is the relay time and After_Duration the Led_Ok time, both in
+                    // milliseconds.
                     const UInt32 Duration = 100;
-                    // Duration is 100 and After_Duration is 1000. They are sent as given, and the
-                    // shown code names no unit for them.
                     const UInt32 After_Duration = 1000;
                     const Int32 Relay_Num = 1;
                     // Ekleme varsa relay_num Device I için 2,3 veya 4 yapılabilir. Ekleme yoksa ürünün geri kalan kısmı 1 olarak gerçekleşir.

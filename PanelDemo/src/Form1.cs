@@ -335,8 +335,8 @@ namespace Panel_Demo
             // The device id passed with the number change is fixed in code and is not read from
             // the panel first.
             UInt32 Device_Id = 0xB8C745DE;
-            // NewDevice is set equal to Device_Num. As shown, the request asks the panel to keep
-            // the same number, and the message reports the same value as both old and new.
+            // NewDevice is set equal to Device_Num, so the request asks the panel to keep the
+            // same number, and the message reports the same value as both old and new.
             int NewDevice = Device_Num;
             string Str = "";
             Clear_Message();
@@ -549,8 +549,7 @@ namespace Panel_Demo
 
         private  void Write_Date_Click(object sender, EventArgs e)
         {
-            // The PC's local clock is sent as the panel date. The time part is not used for the
-            // date, as far as the message shows, since only the short date is printed.
+            // The PC's local clock is sent as the panel date, and only the short date is printed.
             DateTime DeviceDate = DateTime.Now;
             Clear_Message();
             if (Dvcs.Write_Date(Source, Port, Device_Num, DeviceDate))
