@@ -539,7 +539,7 @@ namespace Panel_Demo
                 Show_Message("-------------------");
                 // Exactly 16 reader sensor entries are printed, numbered 0-15, whatever number of
                 // readers the panel has.
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Const.MAX_READER_CAPACITY; i++)
                 {
                     // The ":s" specifiers are given strings, which take no format string, so the
                     // padding from Sola_Yasla alone decides the layout.
