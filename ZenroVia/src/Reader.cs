@@ -653,7 +653,7 @@ public class Reader
 		public InterlockReaders() : base()
 		{
 
-			AReaders = new bool[16];
+			AReaders = new bool[Const.MAX_READER_CAPACITY];
 		}
 
 		/// <summary>

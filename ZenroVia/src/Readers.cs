@@ -16,7 +16,7 @@ namespace ZenroVia
         {
             L = new List<Reader>();
 
-            for (int i = 0; i <= 15; i++) // 16 - 1
+            for (int i = 0; i <= Const.MAX_READER_CAPACITY - 1; i++)
                 L.Add(new Reader(i + 1));
 
         }

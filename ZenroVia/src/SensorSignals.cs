@@ -24,7 +24,7 @@ namespace ZenroVia
         {
             this.Readers = new List<SensorInfo>();
 
-            for(int i=0;i<16;i++)
+            for(int i=0;i<Const.MAX_READER_CAPACITY;i++)
                 this.Readers.Add(new SensorInfo());
 
             Clear();
